@@ -1,0 +1,265 @@
+#region
+
+using System;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+#endregion
+
+namespace CyneMex
+{
+    public class CppRichTextBox : RichTextBox
+    {
+        public bool bChangTextMy = false;
+
+        /// <summary>
+        /// This counts how many times highlighting has actually run.
+        /// </summary>
+        private int nKolikrat = 0;
+
+        #region Events
+
+// ReSharper disable once InconsistentNaming
+        private int FOldPosition = 0;
+// ReSharper disable once InconsistentNaming
+        private int FOldSelectionLength = 0;
+
+        protected void SavePositions()
+        {
+            FOldPosition = SelectionStart;
+            FOldSelectionLength = SelectionLength;
+        }
+
+        protected void RestorePositions()
+        {
+            SelectionStart = FOldPosition;
+            SelectionLength = FOldSelectionLength;
+        }
+
+// ReSharper disable once InconsistentNaming
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                base.Text = value;
+
+                PerformHighlight();
+
+                // Assigning Text always puts the caret at the end of the new text.
+                SelectionStart = Text.Length;
+            }
+        }
+
+
+        /// <summary>
+        ///     Higlight XML tags
+        /// </summary>
+        /// <param name="match"></param>
+        protected void HighlightTag(Match match)
+        {
+            Group grp = match.Groups["tag"];
+
+            Select(grp.Index, grp.Length);
+            SelectionColor = Color.Green;
+        }
+
+
+        /// <summary>
+        ///     Highlights comments
+        /// </summary>
+        /// <param name="match"></param>
+        protected void HighlightComent(Match match, int n)
+        {
+            Select(n, match.Length);
+            SelectionColor = Color.Green;
+        }
+
+
+        /// <summary>
+        ///     Highlights text ""
+        /// </summary>
+        /// <param name="match"></param>
+        protected void HighlightString(Match match, int n)
+        {
+            Select(n, match.Length);
+            SelectionColor = Color.Red;
+        }
+
+
+        /// <summary>
+        ///     Higlights include <-> na oranzovo
+        /// </summary>
+        /// <param name="match"></param>
+        /// <param name="n"></param>
+        protected void HighlightInclude(Match match, int n)
+        {
+            Select(n, match.Length);
+            SelectionColor = Color.FromArgb(255, 128, 0);
+        }
+
+        /// <summary>
+        ///     Highlights text inside quote (")
+        /// </summary>
+        /// <param name="match"></param>
+        protected void HighlightUvozovky(Match match)
+        {
+            Group grp = match.Groups["1"];
+
+            Select(grp.Index, grp.Length);
+            SelectionColor = Color.Red;
+        }
+
+
+        /// <summary>
+        /// Empty, so attributes get no colour of their own.
+        /// </summary>
+        protected void HighlightAttribute(int startIndex, Match match)
+        {
+        }
+        #endregion
+
+        /// <summary>
+        ///     Performs syntax highlighting
+        /// </summary>
+        protected void PerformHighlight()
+        {
+            // Highlighting runs only while bChangTextMy is set, and it is cleared at the end, so
+            // each recolouring needs the flag set again before the text changes.
+            if (bChangTextMy)
+            {
+                nKolikrat++;
+
+                SuspendLayout();
+                // The control stays disabled while the selection jumps around during colouring.
+                Enabled = false;
+
+                // Every Select below moves the user's selection, so it is saved here and restored
+                // after colouring.
+                SavePositions();
+
+                //Color
+                SelectAll();
+                // Everything is reset to black regular text first, so text that no longer matches
+                // loses its old colour.
+                SelectionColor = Color.Black;
+                SelectionFont = new Font(Font, FontStyle.Regular);
+
+
+                // The .* is greedy and does not cross a newline, so it spans from the first to the
+                // last quote on a line. For example, in "a" + "b" the whole run is red.
+                string uvozovky2 = @"[\""].*[\""]";
+                // This matches from "//" to the end of the line and takes the newline with it when
+                // one is present.
+                string komentarJ2 = @"/\/[^\n]*[\n]?";
+                // With Multiline, ^ matches at the start of every line, so only a # in the first
+                // column counts.
+                string includeC2 = @"^#\w+";
+                // There are no word boundaries, so these words are also coloured inside longer
+                // identifiers, and every digit is coloured on its own.
+                string strNewCSharp =
+                    @"(bool|case|if|return|break|BEGIN|END|[0-9]|static|for|while|int)";
+                MatchCollection ToHeLP = Regex.Matches(Text, strNewCSharp, RegexOptions.Multiline | RegexOptions.Compiled);
+
+                // Later passes overwrite earlier colours, so the order matters. Keywords go first,
+                // then preprocessor lines, then strings, and comments last, so a comment wins over
+                // anything inside it.
+                foreach (Match item in ToHeLP)
+                {
+                    Match match = item;
+                    // A match at index 0 is never coloured, in this loop and in the three below.
+                    if (match.Index > 0)
+                    {
+                        Select(match.Index, match.Length);
+                        SelectionColor = Color.Blue;
+                    }
+                }
+
+
+                MatchCollection C4 = Regex.Matches(Text, includeC2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+
+                foreach (Match item in C4)
+                {
+                    Match match = item;
+                    if (match.Index > 0)
+                    {
+                        HighlightInclude(match, match.Index);
+                    }
+                }
+
+                MatchCollection k2 = Regex.Matches(Text, uvozovky2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+
+                foreach (Match item in k2)
+                {
+                    Match match = item;
+                    if (match.Index > 0)
+                    {
+                        HighlightString(match, match.Index);
+                    }
+                }
+
+                MatchCollection k3 = Regex.Matches(Text, komentarJ2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+
+                foreach (Match item in k3)
+                {
+                    Match match = item;
+                    if (match.Index > 0)
+                    {
+                        HighlightComent(match, match.Index);
+                    }
+                }
+
+
+                int nStart = 0, nEnd = 0;
+                nStart = Text.IndexOf(@"/*", nStart);
+                nEnd = Text.IndexOf(@"*/", nEnd);
+                while (nStart != -1 || nEnd != -1)
+                {
+                    if (nStart != -1)
+                    {
+                        Select(nStart, nEnd - nStart + 2);
+                        SelectionColor = Color.Green;
+                        nStart = Text.IndexOf("/*", nStart + 1);
+                        nEnd = Text.IndexOf("*/", nEnd + 1);
+
+                        if (nStart != -1 && nEnd == -1)
+                        {
+                            int nDelka = Text.Length;
+                            Select(nStart, nDelka - nStart);
+                            SelectionColor = Color.Green;
+                            break;
+                        }
+                    }
+                    else
+                        break;
+                }
+                SelectionLength = 0;
+
+                RestorePositions();
+
+                // Enabling the control again can leave it without focus, so focus is requested
+                // again afterwards.
+                Visible = true;
+
+                Enabled = true;
+
+                Focus();
+                ResumeLayout();
+
+                bChangTextMy = false;
+            }
+        }
+
+        /// <summary>
+        ///     On text changed peform highlight
+        /// </summary>
+        /// <param name="e"></param>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+
+            PerformHighlight();
+        }
+    }
+}
