@@ -150,9 +150,8 @@ namespace CyneMex
                 // The .* is greedy and does not cross a newline, so it spans from the first to the
                 // last quote on a line. For example, in "a" + "b" the whole run is red.
                 string uvozovky2 = @"[\""].*[\""]";
-                // This matches from "//" to the end of the line and takes the newline with it when
-                // one is present.
-                string komentarJ2 = @"/\/[^\n]*[\n]?";
+                // This matches from "//" to the end of the line and stops before the newline.
+                string komentarJ2 = @"/\/[^\n]*";
                 // With Multiline, ^ matches at the start of every line, so only a # in the first
                 // column counts.
                 string includeC2 = @"^#\w+";

@@ -1524,7 +1524,7 @@ namespace CyneMex
                             stClass2 += "                   g_hInstance,\n"
                                 + "                   NULL);\n";
 
-                            if (stClass1.Contains("Idd_")) stClass2 += "               if (" + stGlobHWNDofDialog + " == NULL){\n";
+                            if (stClass1.Contains("Idd_")) stClass2 += "               if (" + stClass1 + " == NULL){\n";
                             else stClass2 += "               if (" + stName + " == NULL){\n";
                             stClass2 += "       MessageBox(0, _T(\"Error on create " + stClass1 + "\"),_T(\"Error\"), MB_ICONERROR);\n"
                 + "                   return FALSE;\n"
@@ -1642,8 +1642,7 @@ namespace CyneMex
             }
             else 
             {
-                // SelectionStart is not moved to the end here, so the warning is inserted at the
-                // current caret position, not appended.
+                richWinapi.SelectionStart = richWinapi.Text.Length;
                 richWinapi.SelectionColor = Color.Blue;
                 richWinapi.SelectedText = "\nVarning: Resource code without IDI_MAIN or IDI_ICON_MAIN icon";
             }

@@ -47,10 +47,12 @@ namespace CyneMex
         }
 
         /// <summary>
-        /// This assumes currentPos is within Items and every item is a string.
+        /// This does nothing while currentPos is not within Items, as when the base constructor
+        /// calls it before the items are added; every item is a string.
         /// </summary>
         protected override void UpdateEditText()
         {
+            if (currentPos < 0 || currentPos >= Items.Count) return;
             DisplayText = (string)Items[currentPos];
             Text = DisplayText;
         }

@@ -1,0 +1,6 @@
+namespace CyneMex
+{
+    public class SubclassFr
+    {
+    }
+}
