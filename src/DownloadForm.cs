@@ -56,7 +56,7 @@ namespace CyneMex
 
         #region
             /// <summary>
-            /// The folder (with its trailing backslash) and the extension (with its dot) of the
+            /// The folder (with its trailing separator) and the extension (with its dot) of the
             /// chosen file go into stFolderSaveName and stExtension. "D:\w\site.html" gives "D:\w\"
             /// and ".html". The window title shows the chosen path, or the suggested name when the
             /// dialog is cancelled.
@@ -81,10 +81,13 @@ namespace CyneMex
                 {
                     FileInfo info = new FileInfo(dlgSoubor.FileName);       
                     stfileSaveName = info.ToString();
-                    int posl = stfileSaveName.LastIndexOf("\\");
+                    int posl = stfileSaveName.LastIndexOf(Path.DirectorySeparatorChar);
                     if (posl != -1)
                     {
                         stFolderSaveName = stfileSaveName.Substring(0, posl+1);
+                        // btOK_Click downloads each resource to a bare file name, so the chosen
+                        // folder becomes the current directory.
+                        Directory.SetCurrentDirectory(stFolderSaveName);
                     }
                     posl = stfileSaveName.LastIndexOf(".");
                     if (posl != -1)
@@ -170,13 +173,12 @@ namespace CyneMex
 
                 int posl = 0;
                 string stLink = "<link href=\"css/style.css\"";
-                // The page comes back unchanged when stFind is absent or when the page contains no
-                // ".css" anywhere.
-                if ((pozice == -1) || (!st.Contains(".css")))
+                // The page comes back unchanged when stFind is absent.
+                if (pozice == -1)
                 {
                     return st;
                 }
-                while ((pozice != -1) && (st.Contains(".css")))
+                while (pozice != -1)
                 {
                     posl = st.IndexOf("\"", pozice);
 
@@ -1101,9 +1103,8 @@ namespace CyneMex
                                  try
                                  {
                                      // DownloadFile gets a bare file name, so the file lands in
-                                     // the current directory. The SaveFileDialog in saveFileAs
-                                     // leaves RestoreDirectory false, so after a confirmed choice
-                                     // that directory is the chosen save folder. The File.Exists
+                                     // the current directory. After a confirmed choice saveFileAs
+                                     // makes that directory the chosen save folder. The File.Exists
                                      // check below expects exactly that.
                                      wCli.DownloadFile(item, ss);
                                  }
