@@ -132,6 +132,9 @@ namespace CyneMex
                 nKolikrat++;
 
                 SuspendLayout();
+                // Disabling the control takes its focus away, so only a control that had the
+                // focus gets it back at the end.
+                bool bHadFocus = Focused;
                 // The control stays disabled while the selection jumps around during colouring.
                 Enabled = false;
 
@@ -155,10 +158,10 @@ namespace CyneMex
                 // With Multiline, ^ matches at the start of every line, so only a # in the first
                 // column counts.
                 string includeC2 = @"^#\w+";
-                // There are no word boundaries, so these words are also coloured inside longer
-                // identifiers, and every digit is coloured on its own.
+                // The words are coloured only as whole words, not inside longer identifiers, and
+                // every digit is coloured on its own.
                 string strNewCSharp =
-                    @"(bool|case|if|return|break|BEGIN|END|[0-9]|static|for|while|int)";
+                    @"(\b(bool|case|if|return|break|BEGIN|END|static|for|while|int)\b|[0-9])";
                 MatchCollection ToHeLP = Regex.Matches(Text, strNewCSharp, RegexOptions.Multiline | RegexOptions.Compiled);
 
                 // Later passes overwrite earlier colours, so the order matters. Keywords go first,
@@ -167,8 +170,8 @@ namespace CyneMex
                 foreach (Match item in ToHeLP)
                 {
                     Match match = item;
-                    // A match at index 0 is never coloured, in this loop and in the three below.
-                    if (match.Index > 0)
+                    // A match at index 0 is coloured too, in this loop and in the three below.
+                    if (match.Index >= 0)
                     {
                         Select(match.Index, match.Length);
                         SelectionColor = Color.Blue;
@@ -181,7 +184,7 @@ namespace CyneMex
                 foreach (Match item in C4)
                 {
                     Match match = item;
-                    if (match.Index > 0)
+                    if (match.Index >= 0)
                     {
                         HighlightInclude(match, match.Index);
                     }
@@ -192,7 +195,7 @@ namespace CyneMex
                 foreach (Match item in k2)
                 {
                     Match match = item;
-                    if (match.Index > 0)
+                    if (match.Index >= 0)
                     {
                         HighlightString(match, match.Index);
                     }
@@ -203,24 +206,27 @@ namespace CyneMex
                 foreach (Match item in k3)
                 {
                     Match match = item;
-                    if (match.Index > 0)
+                    if (match.Index >= 0)
                     {
                         HighlightComent(match, match.Index);
                     }
                 }
 
 
+                // A block comment runs from "/*" to the first "*/" after it, or to the end of the
+                // text when none follows; a "*/" before any "/*" opens nothing.
                 int nStart = 0, nEnd = 0;
                 nStart = Text.IndexOf(@"/*", nStart);
-                nEnd = Text.IndexOf(@"*/", nEnd);
+                nEnd = (nStart == -1) ? -1 : Text.IndexOf(@"*/", nStart + 2);
                 while (nStart != -1 || nEnd != -1)
                 {
                     if (nStart != -1)
                     {
+                        if (nEnd == -1) nEnd = Text.Length - 2;
                         Select(nStart, nEnd - nStart + 2);
                         SelectionColor = Color.Green;
-                        nStart = Text.IndexOf("/*", nStart + 1);
-                        nEnd = Text.IndexOf("*/", nEnd + 1);
+                        nStart = Text.IndexOf("/*", nEnd + 2);
+                        nEnd = (nStart == -1) ? -1 : Text.IndexOf("*/", nStart + 2);
 
                         if (nStart != -1 && nEnd == -1)
                         {
@@ -237,13 +243,9 @@ namespace CyneMex
 
                 RestorePositions();
 
-                // Enabling the control again can leave it without focus, so focus is requested
-                // again afterwards.
-                Visible = true;
-
                 Enabled = true;
 
-                Focus();
+                if (bHadFocus) Focus();
                 ResumeLayout();
 
                 bChangTextMy = false;

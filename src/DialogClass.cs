@@ -166,9 +166,6 @@ namespace CyneMex
                     foreach (Match math in mathList)
                     {
                         listIDM.Add(math.ToString());
-                        // Only the first IDM_ identifier in the menu body is recorded, because of
-                        // this break.
-                        break;
                     }
                 }
                 else
@@ -535,7 +532,8 @@ namespace CyneMex
                 {
                     stS += "    {" + iCount.ToString() + ", " + pair.Value
                         + ", TBSTATE_ENABLED, " + pair.Key + ", 0, 0}, \n";
-                    iCount++;
+                    // iCount is the bitmap index; a separator takes no image.
+                    if (pair.Key.Equals("TBSTYLE_BUTTON")) iCount++;
                 }
                 // Removes the comma after the last TBBUTTON entry. LastIndexOf finds the final ",
                 // " written by the loop.
@@ -575,11 +573,12 @@ namespace CyneMex
                  + "                WS_CHILD | WS_VISIBLE | CCS_NODIVIDER \n" 
                    +   "\t\t\t\t|CCS_NORESIZE | TBSTYLE_FLAT, //\n"
                  + "                ID_TOOLBAR, //ID\n"
-                 + "                4, //\n"
+                 // one image a button, and every entry of tb
+                 + "                " + listIDfromTOOLBARpair.Count(pair => pair.Key.Equals("TBSTYLE_BUTTON")) + ", //\n"
                  + "                g_hInstance, //\n"
                  + "                IDR_TOOLBAR1, //\n"
                  + "                tb, //TBBUTTON\n"
-                 + "                4, //\n"
+                 + "                " + listIDfromTOOLBARpair.Count + ", //\n"
                  + "                0, 100, 100, 0, //\n"
                  + "                sizeof(TBBUTTON)); //TBBUTTON\n"
                  + "    return hTool;\n"
@@ -721,11 +720,11 @@ namespace CyneMex
              "REBARBANDINFO rbBand; // for rebar toools\n" +
              "LPNMHDR lpnmhdr;\n\n";
             VlozZpairListu(listOfHWNDpair, "TCITEM ", "SysTabControl32", "ti", ref stS);
-            if (stRes.Contains("WC_TREEVIEW"))
+            if (stRes.Contains("WC_TREEVIEW") || stRes.Contains("SysTreeView32"))
             {
                 stS += "static HTREEITEM hParentTree, hTreeItem1, hTreeItem2, hTreeItem3; // for Treeview\n";
             }
-            if (stRes.Contains("WC_IPADDRESS")) stS += "static BYTE byVal[4]; // for IPADRESS  \n";
+            if (stRes.Contains("WC_IPADDRESS") || stRes.Contains("SysIPAddress32")) stS += "static BYTE byVal[4]; // for IPADRESS  \n";
             VlozZpairListu(listOfHWNDpair, "TVINSERTSTRUCT ", "SysTreeView32", "tv", ref stS);
             VlozZpairListu(listOfHWNDpair, "static SYSTEMTIME ", "SysMonthCal32", "sti", ref stS);
             VlozZpairListu(listOfHWNDpair, "LV_COLUMN  ","WC_LISTVIEW", "lvco", ref stS);
@@ -735,7 +734,7 @@ namespace CyneMex
             VlozZpairListu(listOfHWNDpair, "LPARAM ", "SysIPAddress32", "", ref stS);
  // for TRACKBAR
             VlozZpairListu(listOfHWNDpair, "int ", "msctls_trackbar32", "n", ref stS);
-            if (stRes.Contains("DATETIMEPICK_CLASS")){ 
+            if (stRes.Contains("DATETIMEPICK_CLASS") || stRes.Contains("SysDateTimePick32")){ 
                   stS += "    LPCWSTR lpstrDateFormat = _T(\"'Today is: 'hh':'m':'s dddd MMM dd', 'yyyy\");\n"
                   + "    static COLORREF crTextClr = RGB(0, 0, 255);\n";
             }
@@ -806,7 +805,7 @@ namespace CyneMex
             {
                 if (stIconMain.Length > 0)
                 {
-                    stS +=  "\t\t        SetClassLongPtr(" + stIDDofDialog + ", GCLP_HICONSM,\t\n" +
+                    stS +=  "\t\t        SetClassLongPtr(" + stLocHWNDofDialog + ", GCLP_HICONSM,\t\n" +
                     "\t\t\t        (LONG_PTR)LoadIcon(g_hInstance, MAKEINTRESOURCE(" + stIconMain + ")));\n";
                 }
             }
@@ -969,6 +968,7 @@ namespace CyneMex
 						  + "\tif ( !RegisterClassEx(&wcex) )\n"
 						  + "\t\treturn FALSE;\n";
             stS +=  "\n"
+                + "\treturn TRUE;\n"
                 + "}\n";
             return stS;
         }
@@ -1064,7 +1064,7 @@ namespace CyneMex
   				            + "\tUNREFERENCED_PARAMETER(lpCmdLine);\n"
 				            + "\n"
                             + "\tMSG msg;\n"
-                            + "\tHACCEL hAccelTable;\n";
+                            + "\tHACCEL hAccelTable = NULL;\n";
 
             if(listIDfromSTRINGTABLEpair.Count > 0) stS += "// Initialize global strings\n";
             foreach (KeyValuePair<string, string> pair in listIDfromSTRINGTABLEpair)
@@ -1095,7 +1095,7 @@ namespace CyneMex
                             + "\t}\n"
                             + "\n";
             // The accelerator table is loaded only when an ACCELERATORS block was found. Otherwise
-            // hAccelTable is declared but never assigned.
+            // hAccelTable stays NULL, and the loop below dispatches every message.
             if (szACCELERATORS.Length > 0) 
                 stS += "hAccelTable = LoadAccelerators(hInstance, MAKEINTRESOURCE("
                     + szACCELERATORS + "));\n";
@@ -1103,8 +1103,11 @@ namespace CyneMex
                      + "\t// Main message loop:\n"
                      + "\twhile (GetMessage(&msg, NULL, 0, 0))\n"
                      + "\t{\n"
+                     + "\t\tif (!TranslateAccelerator(msg.hwnd, hAccelTable, &msg))\n"
+                     + "\t\t{\n"
                      + "\t\t\tTranslateMessage(&msg);\n"
                      + "\t\t\tDispatchMessage(&msg);\n"
+                     + "\t\t}\n"
                      + "\t}\n"
                      + "\n"
                      + "\treturn (int) msg.wParam;\n"
@@ -1753,10 +1756,11 @@ namespace CyneMex
             List<double> list = new List<double>();
             string st = "", stPom = "";
             if (stIDC_continuous.Length > 1) stPom = stIDC_continuous.Remove(0, 1);
-            // A row that names the dialog itself carries its rectangle with no leading comma.
-            // Control rows are matched with a leading comma, so that the ID token before the
-            // numbers is not taken as a coordinate.
-            if (stHwnd.Contains(stPom.ToLower()) && (stPom.Length > 0)) st = "[0-9]*,[0-9]*,[0-9]*,[0-9]*";
+            // A row that names the dialog itself carries its rectangle with no leading comma, and
+            // may have a space after each comma: "DIALOGEX 0, 0, 309, 177". Control rows are
+            // matched with a leading comma, so that the ID token before the numbers is not taken
+            // as a coordinate.
+            if (stHwnd.Contains(stPom.ToLower()) && (stPom.Length > 0)) st = "[0-9]*, *[0-9]*, *[0-9]*, *[0-9]*";
             else if (stRow.Contains("PROGRESS_CLASS") || stRow.Contains("WC_TABCONTROL"))
             {
                 // Progress and tab rows are matched only when the four numbers end the line. A
@@ -1897,10 +1901,15 @@ namespace CyneMex
                 + "}\n";
             return stS;
         }
+        /// <summary>
+        /// A row names its class by the macro (TRACKBAR_CLASS) or, as resource editors write it,
+        /// by the class string ("msctls_trackbar32"); both give the same class, so DlgProcFC
+        /// declares the variables that GetDlgItemFC's code for the control uses.
+        /// </summary>
         private string GetClassOfControl(string stRowF)
         {
             string stClass = "";
-            if (stRowF.Contains("TRACKBAR_CLASS"))
+            if (stRowF.Contains("TRACKBAR_CLASS") || stRowF.Contains("msctls_trackbar32"))
             {
                 stClass += "msctls_trackbar32";
             }
@@ -1912,19 +1921,19 @@ namespace CyneMex
             {
                 stClass += "msctls_progress32";
             }
-            else if (stRowF.Contains("HOTKEY_CLASS"))
+            else if (stRowF.Contains("HOTKEY_CLASS") || stRowF.Contains("msctls_hotkey32"))
             {
                 stClass += "msctls_hotkey32";
             }
-            else if (stRowF.Contains("WC_TREEVIEW"))
+            else if (stRowF.Contains("WC_TREEVIEW") || stRowF.Contains("SysTreeView32"))
             {
                 stClass += "SysTreeView32";
             }
-            else if (stRowF.Contains("WC_LISTVIEW"))
+            else if (stRowF.Contains("WC_LISTVIEW") || stRowF.Contains("SysListView32"))
             {
                 stClass += "WC_LISTVIEW";
             }
-            else if (stRowF.Contains("WC_TABCONTROL"))
+            else if (stRowF.Contains("WC_TABCONTROL") || stRowF.Contains("SysTabControl32"))
             {
                 stClass += "SysTabControl32";
             }
@@ -1940,11 +1949,11 @@ namespace CyneMex
             {
                 stClass += "SysDateTimePick32";
             }
-            else if (stRowF.Contains("MONTHCAL_CLASS"))
+            else if (stRowF.Contains("MONTHCAL_CLASS") || stRowF.Contains("SysMonthCal32"))
             {
                 stClass += "SysMonthCal32";
             }
-            else if (stRowF.Contains("WC_IPADDRESS"))
+            else if (stRowF.Contains("WC_IPADDRESS") || stRowF.Contains("SysIPAddress32"))
             {
                 stClass += "SysIPAddress32";
             }

@@ -182,7 +182,8 @@ namespace CyneMex
                 {
                     posl = st.IndexOf("\"", pozice);
 
-                    stGetPlain = st.Substring(pozice, posl + 1 - pozice);
+                    // With no double quote after this occurrence nothing can match any more.
+                    stGetPlain = (posl == -1) ? "" : st.Substring(pozice, posl + 1 - pozice);
                     stGetPlain = RemoveEmpty(stGetPlain);
                     if (stGetPlain.Equals(stCompare))
                     {
@@ -264,9 +265,10 @@ namespace CyneMex
                     if (pozice == -1)
                     {
                         
-                            // When no match is left, the rest of the page from the last closing
-                            // quote onward is appended.
-                            stNewString += st.Substring(posl, st.Length - posl);
+                            // When no match is left, the rest of the page from the closing quote
+                            // of the last replaced value onward is appended, or the whole page
+                            // when nothing was replaced.
+                            stNewString += st.Substring(posledni, st.Length - posledni);
                         
                     }
                 }
@@ -280,7 +282,8 @@ namespace CyneMex
             /// <summary>
             /// stInput is split at "\n" and each line is appended to listS. Text with no "\n"
             /// becomes one entry if it is not empty. A final "\n" adds no empty entry, so "a\nb\n"
-            /// gives "a" and "b".
+            /// gives "a" and "b", and an empty line inside the text is an empty entry: "a\n\nb"
+            /// gives "a", "" and "b".
             /// </summary>
             private void VyberEditPoRadcichDoListu(ref List<string> listS, string stInput)
             {
@@ -303,7 +306,7 @@ namespace CyneMex
                     listS.Add(stNew);
                     poz = posl2 + 1;
                     if (poz < stInput.Length)
-                        posl2 = stInput.IndexOf("\n", poz + 1);
+                        posl2 = stInput.IndexOf("\n", poz);
                     if (poz == stInput.Length)// skonci
                         return;
                     if ((posl2 == -1) && (poz < stInput.Length))
@@ -566,12 +569,12 @@ namespace CyneMex
             #endregion
             #region
              /// <summary>
-             /// This returns the text after the last "/", or "" when there is none. "css/s.css"
-             /// gives "s.css"; "s.css" gives "".
+             /// This returns the text after the last "/", or the whole name when there is none.
+             /// "css/s.css" and "s.css" both give "s.css".
              /// </summary>
              private static string jmenoSouboru(string stName)
              {
-                 string stOut = "";
+                 string stOut = stName;
                  int o = 0;
                  o = stName.LastIndexOf("/");
                  if (o != -1)
@@ -767,7 +770,8 @@ namespace CyneMex
                     if ((posl1 != -1) && (posl2 != -1))
                     {
 
-                        stGetPlain = sInput.Substring(posl2, posl4 - posl2);
+                        // With no double quote after the ".css" there is no link to rewrite.
+                        stGetPlain = (posl4 == -1) ? "" : sInput.Substring(posl2, posl4 - posl2);
                         stGetPlain = RemoveEmpty(stGetPlain);
                         if (stGetPlain.Length > 11)
                         {
@@ -801,6 +805,16 @@ namespace CyneMex
                                 {
                                     stOut += sInput.Substring(posledni, sInput.Length - posledni);
                                 }
+                            }
+                        }
+                        else
+                        {
+                            // Tag text too short to be a link: the search moves on, so the loop
+                            // ends.
+                            posl1 = sInput.IndexOf(".css", posl1 + 1);
+                            if (posl1 == -1)
+                            {
+                                stOut += sInput.Substring(posledni, sInput.Length - posledni);
                             }
                         }
                     }
@@ -927,7 +941,10 @@ namespace CyneMex
                  string stDolni = "";
                  stHorniName = richName.Text;
                  stDolniAddress = richAddress.Text;
-
+                 // A click that stopped on an exception left its pairs and resources behind; they
+                 // are dropped so this batch is built from the text boxes alone.
+                 listOfNameAndAddress.Clear();
+                 listAdres.Clear();
 
                  VyberEditPoRadcichDoListu(ref listHorny, richName.Text); // do seznamu dej text se zoznamem / z dialogu
                  VyberEditPoRadcichDoListu(ref listDolny, richAddress.Text);
@@ -937,6 +954,9 @@ namespace CyneMex
                  int pocitadlo1;
                  foreach (string stSite in listDolny)
                  {
+                     // A blank address line fetches nothing but still counts as a line, so the
+                     // names below it stay paired with their own addresses.
+                     if (stSite.Length == 0) { pocitadlo++; continue; }
                      stNejakyString = "";
                      pocitadlo1 = 0;
                      foreach (string stCompare in listHorny)
@@ -1014,15 +1034,18 @@ namespace CyneMex
                      #region
                      string stHTTP = "";
                      int positionLomitko = 0;
-                     for (int i = 0; i < 3; i++)
+                     // The base of the page's links is the folder that holds the page: its address
+                     // without the query, up to and including the last slash. Uri gives a bare
+                     // host its slash, so "http://host" gives "http://host/".
+                     string stPageAddress = URI.GetLeftPart(UriPartial.Path);
+                     for (int i = 0; i < stPageAddress.Length; i++)
                      {
 
-                         positionLomitko = sNew.Value.IndexOf("/", positionLomitko);
+                         positionLomitko = stPageAddress.IndexOf("/", positionLomitko);
                          if (positionLomitko != -1)
                          {
 
-                             if ((positionLomitko + 1) < sNew.Value.Length)
-                                 stHTTP = sNew.Value.Substring(0, positionLomitko + 1); // jsou to tri lomitka pro konec pokud je pocet lomitek menší nez tri je potrebna podminka aby se neinicializovala string spatne
+                             stHTTP = stPageAddress.Substring(0, positionLomitko + 1);
                          }
                          else
                          {
@@ -1188,6 +1211,8 @@ namespace CyneMex
                             string stTemp = "";
                             foreach (string item in listHorny)
                             {
+                                // An empty line names no page.
+                                if (item.Length == 0) continue;
                                 namefile = "";
                                 basicNameFileHtml = item;
 

@@ -57,6 +57,9 @@ namespace CyneMex
             Text = DisplayText;
         }
 
+        /// <summary>
+        /// Switches sorting on and off; while it is on the items are kept sorted.
+        /// </summary>
         public void Sort()
         {
             if (Sorted)
@@ -64,7 +67,7 @@ namespace CyneMex
             else
                 Sorted = true;
             if (Sorted)
-                Sort();
+                Items.Sort();
             UpdateEditText();
         }
     }

@@ -46,9 +46,8 @@ namespace CyneMex
             string sName = "";
             int nDialog = 0, nDEnd = 0;
             nDialog = stRes.IndexOf("CAPTION");
-            // IndexOf with a start of -1 throws, so a resource with no CAPTION fails here instead
-            // of at the test below.
-            nDEnd = stRes.IndexOf("\n", nDialog);
+            if(nDialog != -1)
+                nDEnd = stRes.IndexOf("\n", nDialog);
             if(nDialog != -1 && nDEnd != -1)
             {
                 // vyhleda text v uvozovkach
@@ -73,7 +72,8 @@ namespace CyneMex
             string sName = "";
             int nDialog = 0, nDEnd = 0;
             nDialog = stRes.IndexOf("MENU");
-            nDEnd = stRes.IndexOf("\n", nDialog);
+            if(nDialog != -1)
+                nDEnd = stRes.IndexOf("\n", nDialog);
             if(nDialog != -1 && nDEnd != -1)
             {
                 // najde vsecky krazky Identigicators
@@ -89,7 +89,7 @@ namespace CyneMex
             return sName;
         }
         /// <summary>
-        /// Finds the MENU block named stMenuF and adds its first IDM identifier to listIDM. It
+        /// Finds the MENU block named stMenuF and adds its IDM identifiers to listIDM. It
         /// returns the whole resource text and does not return the menu items.
         /// </summary>
         string GetMenuItemsFC(string stMenuF)
@@ -106,11 +106,12 @@ namespace CyneMex
                 stName = stAllID.Substring(nDialog + nStrLenght, nDEnd - (nDialog + nStrLenght));
                 // The first occurrence of the name may be the dialog's own MENU line or a #define.
                 // The search moves forward until an occurrence is followed by " MENU" on the same
-                // line. IndexOf returns -1 when no such line exists, and the next Substring then
-                // throws.
+                // line, and stops at the last occurrence when no such line exists.
                 while(!stName.Contains(" MENU"))
                 {
                     nDialog = stAllID.IndexOf(stMenuF, nDialog + nStrLenght);
+                    if(nDialog == -1)
+                        break;
                     nDEnd = stAllID.IndexOf("\n", nDialog);
                     stName = stAllID.Substring(nDialog + nStrLenght,
                                 nDEnd - (nDialog + nStrLenght));
@@ -128,9 +129,6 @@ namespace CyneMex
                     {
                         // ulozi identifikator polozky menu
                         listIDM.Add(m.ToString());
-                         // Only one IDM item per menu is collected, so WndProc gets a case for the
-                         // first menu command only.
-                         break;
                     }
                 }
                 else
@@ -143,13 +141,12 @@ namespace CyneMex
             return stAllID;
         }
         /// <summary>
-        /// The loop condition is always true, because no character is both a space and a tab. It
-        /// runs until the index goes past the end and throws.
+        /// The loop stops at the first space or tab, or at the end of stRow.
         /// </summary>
         string GetNextWordFC(string stRow)
         {
             int k = 0;
-            while(stRow[k] != ' ' || stRow[k] != '\t')
+            while(k < stRow.Length && stRow[k] != ' ' && stRow[k] != '\t')
             {
                 k++;
             }
@@ -179,8 +176,8 @@ namespace CyneMex
         /// <summary>
         /// Returns extra WM_CREATE code for the control types that need it after they are created.
         /// The pieces depend on both the resource keyword in stRow and the name of the identifier,
-        /// so one control can get more than one piece. The declarations they need, such as tiTab1
-        /// and lvcolList2, appear in WndProc only for those exact names.
+        /// so one control can get more than one piece. Each piece declares the variables named
+        /// after its control, such as tiTab2 or lvcolReport, inside the WM_CREATE block.
         /// </summary>
         string CreateWindowPridejZaFC(string sFnic, string stIDC, string stRow)
         {
@@ -215,6 +212,7 @@ namespace CyneMex
             if(stIDC.Contains("IDC_TAB"))
                 stNewValue +=
                 "\n    // " + stIDC + "   case WM_CREATE \n" +
+                "         TCITEM ti" + stU + ";\n" +
                 "         memset(&ti" + stU + ", 0, sizeof(TCITEM));\n" +
                       "         ti" + stU + ".mask = TCIF_TEXT;\n" +
                       "         ti" + stU + ".pszText = _T(\"text 1\");\n" +
@@ -224,18 +222,19 @@ namespace CyneMex
             if(stIDC.Contains("IDC_IPAD"))
                 stNewValue +=
                 "\n    // " + stIDC + "   case WM_CREATE \n" +
-                      "            " + stU + " = MAKEIPADDRESS(byVal[0], byVal[1], byVal[2], byVal[3]);\n" +
+                      "            LPARAM " + stU + " = MAKEIPADDRESS(byVal[0], byVal[1], byVal[2], byVal[3]);\n" +
                       "            SendMessage(g_h" + stU + ", IPM_SETADDRESS, 0, " + stU + ");\n";
             if(stIDC.Contains("IDC_HOTK"))
                 stNewValue +=
                 "\n    // " + stIDC + "   case WM_CREATE \n" +
                       "            SendMessage(g_h" + stU + ", HKM_SETRULES,\n" +
                       "                (WPARAM)HKCOMB_NONE, MAKELPARAM(HOTKEYF_ALT, 0));\n" +
-                      "            w" + stU + " = (WORD)SendMessage(hWnd, WM_GETHOTKEY, 0, 0);\n" +
+                      "            WORD w" + stU + " = (WORD)SendMessage(hWnd, WM_GETHOTKEY, 0, 0);\n" +
                       "            SendMessage(g_h" + stU + ", HKM_SETHOTKEY, (WPARAM)w" + stU + ", 0);\n";
             if(stIDC.Contains("IDC_TREE"))
                 stNewValue +=
                     "\n    // " + stIDC + "   case WM_CREATE \n" +
+                      "            TVINSERTSTRUCT tv" + stU + ";\n" +
                       "            memset(&tv" + stU + ", 0, sizeof(TVINSERTSTRUCT));\n" +
                       "            tv" + stU + ".hInsertAfter = TVI_LAST;\n" +
                       "            tv" + stU + ".item.mask = TVIF_TEXT;\n" +
@@ -253,6 +252,7 @@ namespace CyneMex
                 stNewValue +=
                     "\n    // " + stIDC + "   case WM_CREATE  // for column header\n" +
                          "// must be style LVS_REPORT \n" +
+                      "            LV_COLUMN lvcol" + stU + ";\n" +
                       "              lvcol" + stU + ".mask = LVCF_FMT | LVCF_WIDTH | LVCF_TEXT | LVCF_SUBITEM;\n" +
                       "            lvcol" + stU + ".fmt = LVCFMT_LEFT;\n" +
                       "            lvcol" + stU + ".cx = 50;\n" +
@@ -280,6 +280,7 @@ namespace CyneMex
             if(stIDC.Contains("IDC_MONTHCAL"))
                 stNewValue +=
                 "\n    // " + stIDC + "   case WM_CREATE \n" +
+                        "SYSTEMTIME sti" + stU + ";\n" +
                         "MonthCal_GetCurSel(g_h" + stU + " , &sti" + stU + ");\n";
             if(stIDC.Contains("IDC_PROGRESS"))
                 stNewValue +=
@@ -356,11 +357,11 @@ namespace CyneMex
                       // {pocet, ID, TBSTATE_ENABLED, ID, 0, 0}
                 foreach(var d in listIDfromTOOLBARpair)
                 {
-                    // The pair order is reversed here. The Value (the ID) goes into the bitmap
-                    // slot and the Key goes into idCommand, and k becomes the iBitmap index that
-                    // counts each separator as well.
+                    // The Value (the ID) goes into idCommand and the Key into fsStyle. k is the
+                    // iBitmap index; separators take no image, so only buttons count.
                     stS += "    {" + k.ToString() + ", " + d.Value + ", TBSTATE_ENABLED, " + d.Key + ", 0, 0}, \n";
-                    k++;
+                    if(d.Key.Equals("TBSTYLE_BUTTON"))
+                        k++;
                 }
                 // smaz posledni ", "
                 k = stS.LastIndexOf(", ");
@@ -409,11 +410,12 @@ namespace CyneMex
                 "\t\t\t\t|CCS_NORESIZE | TBSTYLE_FLAT, //\n" +
                 // v pripade vice tollbarů je vzdy jedno ID
                 "                ID_TOOLBAR, //ID\n" +
-                "                4, //\n" +
+                // one image a button, and every entry of tb
+                "                " + listIDfromTOOLBARpair.FindAll(d => d.Key.Equals("TBSTYLE_BUTTON")).Count + ", //\n" +
                 "                g_hInstance, //\n" +
                 "                IDR_TOOLBAR1, //\n" +
                 "                tb, //TBBUTTON\n" +
-                "                4, //\n" +
+                "                " + listIDfromTOOLBARpair.Count + ", //\n" +
                 "                0, 100, 100, 0, //\n" +
                 "                sizeof(TBBUTTON)); //TBBUTTON\n" +
                 "    return hTool;\n" +
@@ -772,9 +774,7 @@ namespace CyneMex
                 "\n" +
                 "\tif ( !RegisterClassEx(&wcex) )\n" +
                 "\t\treturn FALSE;\n";
-            // Nothing is returned after the ATOM function's success path, so the generated
-            // MyRegisterClass has no return value on success.
-            stS += "\n}\n";
+            stS += "\n\treturn TRUE;\n}\n";
             return stS;
         }
         /// <summary>
@@ -838,7 +838,7 @@ namespace CyneMex
                 "\tUNREFERENCED_PARAMETER(lpCmdLine);\n" +
                 "\n" +
                 "\tMSG msg;\n" +
-                "\tHACCEL hAccelTable;\n" +
+                "\tHACCEL hAccelTable = NULL;\n" +
                 "";
 
             if(listIDfromSTRINGTABLEpair.Count > 0)
@@ -872,8 +872,8 @@ namespace CyneMex
                 "\t\treturn FALSE;\n" +
                 "\t}\n" +
                 "\n";
-            // hAccelTable is loaded but the loop never calls TranslateAccelerator, so accelerators
-            // have no effect in the generated program.
+            // The loop passes each message to TranslateAccelerator first; with no table loaded
+            // hAccelTable stays NULL and every message is dispatched.
             if(szACCELERATORS.Length > 0)
                 stS +=
                      "hAccelTable = LoadAccelerators(hInstance, MAKEINTRESOURCE(" + szACCELERATORS + "));\n";
@@ -882,8 +882,11 @@ namespace CyneMex
                 "\t// Main message loop:\n" +
                 "\twhile (GetMessage(&msg, NULL, 0, 0))\n" +
                 "\t{\n" +
+                "\t\tif (!TranslateAccelerator(msg.hwnd, hAccelTable, &msg))\n" +
+                "\t\t{\n" +
                 "\t\t\tTranslateMessage(&msg);\n" +
                 "\t\t\tDispatchMessage(&msg);\n" +
+                "\t\t}\n" +
                 "\t}\n" +
                 "\n" +
                 "\treturn (int) msg.wParam;\n" +
@@ -1449,8 +1452,9 @@ namespace CyneMex
                 sName = sName.Replace("\n", ""); // smaze sipky
                 sName = sName.Replace(" ", ""); // smaze mezery
                 // This is set here before the block is scanned, because VyhledejIDzBlokuDialog
-                // uses it as the identifier of the first row it meets.
-                stIDD_dialogu = sName;
+                // uses it as the identifier of the first row it meets; other blocks keep it.
+                if(stDIALOG.Contains("DIALOG"))
+                    stIDD_dialogu = sName;
                 // zde od do BEGIN '\n' - zkodrolovat jestli existuje BEGIN
                 if(nDialog != -1)
                 {
@@ -1490,7 +1494,7 @@ namespace CyneMex
                     }
                 }
                 // Repeats the cut done for sName: it keeps only the text after the last newline
-                // before the keyword, so the returned name is the same as stIDD_dialogu.
+                // before the keyword, so the returned name is the same as sName.
                 tmp = stAllIDBegin.LastIndexOf('\n');
                 if(tmp != -1)
                     stAllIDBegin = stAllIDBegin.Substring(tmp, nDialog - tmp);
@@ -1535,8 +1539,9 @@ namespace CyneMex
                 gdialogu = stIDD_dialogu.Remove(0, 1);// je-li stIDD_dialogu = g_hIDD_DIALOG1 
                                                       // vsechny radky jsou cislovany na jinych pozicich
                                                       // není možné uložit na začátek zpracování bloku, lze jedině ze stejného bloku
+            // The dialog header may have a space after each comma: "DIALOGEX 0, 0, 309, 177".
             if(stHwnd.Contains(gdialogu.ToLower()) && gdialogu.Length > 0)
-                regExprN = "[0-9]*,[0-9]*,[0-9]*,[0-9]*"; // 218 ,20 ,210, 30 - pro cislo
+                regExprN = "[0-9]*, *[0-9]*, *[0-9]*, *[0-9]*"; // 218 ,20 ,210, 30 - pro cislo
             else if(stRow.Contains("PROGRESS_CLASS") || stRow.Contains("WC_TABCONTROL"))
             {
                 regExprN = ",[0-9]*,[0-9]*,[0-9]*,[0-9]*\\n";

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,16 +57,30 @@ namespace CyneMex.Tests
         [InlineData("<img src=\"../img/a.png\"><script src=\"js/app.js\"></script><a href=\"photo/b.JPG\">b</a><a href=\"photo/c.jpeg\">c</a>",
             "<img src=\"My_page/a.png\"><script src=\"My_page/app.js\"></script><a href=\"My_page/b.JPG\">b</a><a href=\"My_page/c.jpeg\">c</a>",
             "img/a.png js/app.js photo/b.JPG photo/c.jpeg")]
+        [InlineData("<img src=\"img/a.png\"><img src='img/b.png' alt=\"b\">",
+            "<img src=\"My_page/a.png\"><img src='img/b.png' alt=\"b\">",
+            "img/a.png")]
+        [InlineData("<link href=\"style.css\" rel=\"stylesheet\"><a href=\"big.jpg\">big</a>",
+            "<link href=\"My_page/style.css\" rel=\"stylesheet\"><a href=\"My_page/big.jpg\">big</a>",
+            "style.css big.jpg")]
+        [InlineData("<p>\"x.css\"</p><link href=\"css/style.css\">",
+            "<p>\"x.css\"</p><link href=\"My_page/style.css\">",
+            "css/style.css")]
         public void PageLinksPointIntoThePageFolder(string stPage, string stRewritten, string stQueued)
         {
             List<string> listAdres = (List<string>)typeof(DownloadForm).GetField("listAdres", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             listAdres.Clear();
             string stHTTP = "http://127.0.0.1:8000/";
 
-            string sCode = (string)Call("GetfromStringAreturnNewString", stPage, stHTTP, " src", "src=\"", "My_page/");
-            sCode = (string)Call("getLink", sCode, stHTTP, "My_page/");
-            foreach (string stExtension in new[] { ".jpg", ".JPG", ".jpeg" })
-                sCode = (string)Call("getJPGaHref", sCode, stHTTP, stExtension, "My_page/");
+            string sCode = "";
+            Task passes = Task.Run(() =>
+            {
+                sCode = (string)Call("GetfromStringAreturnNewString", stPage, stHTTP, " src", "src=\"", "My_page/");
+                sCode = (string)Call("getLink", sCode, stHTTP, "My_page/");
+                foreach (string stExtension in new[] { ".jpg", ".JPG", ".jpeg" })
+                    sCode = (string)Call("getJPGaHref", sCode, stHTTP, stExtension, "My_page/");
+            });
+            Assert.True(passes.Wait(10000), "the rewrite passes never ended");
 
             Assert.Equal(stRewritten, sCode);
             listAdres.Sort();
@@ -74,6 +89,16 @@ namespace CyneMex.Tests
             listExpected.Sort();
             Assert.Equal(listExpected, listAdres);
             listAdres.Clear();
+        }
+
+        [Fact]
+        public void EveryLineOfABoxIsOneEntry()
+        {
+            List<string> listLines = new List<string>();
+            object[] args = { listLines, "Intro\n\nPlain" };
+            typeof(DownloadForm).GetMethod("VyberEditPoRadcichDoListu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(download, args);
+
+            Assert.Equal(new[] { "Intro", "", "Plain" }, (List<string>)args[0]);
         }
     }
 }

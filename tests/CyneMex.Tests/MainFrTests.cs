@@ -75,6 +75,17 @@ namespace CyneMex.Tests
             Assert.True(box.Enabled);
         }
 
+        [Fact]
+        public void BlockCommentRunsFromItsOpener()
+        {
+            OutputFr output = new OutputFr("x */ y\n/* open");
+            output.Show();
+            CppRichTextBox box = output.Controls.OfType<CppRichTextBox>().Single();
+
+            Assert.Equal(Color.Black.ToArgb(), ColourAt(box, "y", 0));
+            Assert.Equal(Color.Green.ToArgb(), ColourAt(box, "open", 0));
+        }
+
         static int ColourAt(CppRichTextBox box, string stFind, int nOffset)
         {
             box.Select(box.Text.IndexOf(stFind) + nOffset, 1);
@@ -112,13 +123,34 @@ namespace CyneMex.Tests
         {
             string src = new DialogClass().WinApiSource(stScript, new RichTextBox());
 
-            // LTEXT at 7,77,174,8 in dialog units
+            // LTEXT at 7,77,174,8 in dialog units, and the dialog at 0, 0, 300, 200
             Assert.Contains("10,125,265,13,", src);
+            Assert.Contains("0,0,456,325,", src);
             Assert.Contains("{1, 0, TBSTATE_ENABLED, TBSTYLE_SEP, 0, 0}", src);
+            Assert.Contains("{1, ID_FILE_OPEN, TBSTATE_ENABLED, TBSTYLE_BUTTON, 0, 0}", src);
+            Assert.Contains("ID_TOOLBAR, //ID\n                2, //", src);
+            Assert.Contains("tb, //TBBUTTON\n                3, //", src);
             Assert.Contains("if ((HWND)lParam == g_hSpinforedit1)", src);
             Assert.Contains("SetWindowText(g_hEditforspin1, tchSpinforedit1);", src);
             Assert.Contains("g_hIdd_main = CreateWindowEx(", src);
             Assert.Contains("if (g_hIdd_main == NULL)", src);
+        }
+
+        [Fact]
+        public void DialogSourceSetsTheIconOfTheDialogWindow()
+        {
+            string src = new DialogClass().DialogBoxApplicationSource(stScript, new RichTextBox());
+
+            Assert.Contains("SetClassLongPtr(hMain, GCLP_HICONSM,", src);
+        }
+
+        [Fact]
+        public void ControlCodeHasItsVariablesDeclared()
+        {
+            string src = new DialogClass().WinApiSource("IDD_TABS DIALOGEX 0, 0, 200, 150\nBEGIN\n    CONTROL \"\",IDC_TAB1,\"SysTabControl32\",0x0,7,7,100,50\nEND\n", new RichTextBox());
+
+            Assert.Contains("memset(&tiTab1,", src);
+            Assert.Contains("TCITEM tiTab1 ;", src);
         }
 
         [Fact]
