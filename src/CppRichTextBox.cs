@@ -160,16 +160,15 @@ namespace CyneMex
                 string includeC2 = @"^#\w+";
                 // The words are coloured only as whole words, not inside longer identifiers, and
                 // every digit is coloured on its own.
-                string strNewCSharp =
+                string strKeywords =
                     @"(\b(bool|case|if|return|break|BEGIN|END|static|for|while|int)\b|[0-9])";
-                MatchCollection ToHeLP = Regex.Matches(Text, strNewCSharp, RegexOptions.Multiline | RegexOptions.Compiled);
+                MatchCollection keywordMatches = Regex.Matches(Text, strKeywords, RegexOptions.Multiline | RegexOptions.Compiled);
 
                 // Later passes overwrite earlier colours, so the order matters. Keywords go first,
                 // then preprocessor lines, then strings, and comments last, so a comment wins over
                 // anything inside it.
-                foreach (Match item in ToHeLP)
+                foreach (Match match in keywordMatches)
                 {
-                    Match match = item;
                     // A match at index 0 is coloured too, in this loop and in the three below.
                     if (match.Index >= 0)
                     {
@@ -179,33 +178,30 @@ namespace CyneMex
                 }
 
 
-                MatchCollection C4 = Regex.Matches(Text, includeC2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                MatchCollection includeMatches = Regex.Matches(Text, includeC2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
-                foreach (Match item in C4)
+                foreach (Match match in includeMatches)
                 {
-                    Match match = item;
                     if (match.Index >= 0)
                     {
                         HighlightInclude(match, match.Index);
                     }
                 }
 
-                MatchCollection k2 = Regex.Matches(Text, uvozovky2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                MatchCollection stringMatches = Regex.Matches(Text, uvozovky2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
-                foreach (Match item in k2)
+                foreach (Match match in stringMatches)
                 {
-                    Match match = item;
                     if (match.Index >= 0)
                     {
                         HighlightString(match, match.Index);
                     }
                 }
 
-                MatchCollection k3 = Regex.Matches(Text, komentarJ2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                MatchCollection commentMatches = Regex.Matches(Text, komentarJ2, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
-                foreach (Match item in k3)
+                foreach (Match match in commentMatches)
                 {
-                    Match match = item;
                     if (match.Index >= 0)
                     {
                         HighlightComent(match, match.Index);
