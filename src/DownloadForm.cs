@@ -66,7 +66,7 @@ namespace CyneMex
                 SaveFileDialog dlgSoubor = new SaveFileDialog();
                 if (stfileSaveName.Length > 0)
                 {
-                    dlgSoubor.FileName = stfileSaveName.ToString();
+                    dlgSoubor.FileName = stfileSaveName;
                 }
                 else
                 {
@@ -79,8 +79,7 @@ namespace CyneMex
 
                 if (dlgSoubor.ShowDialog() == DialogResult.OK)
                 {
-                    FileInfo info = new FileInfo(dlgSoubor.FileName);       
-                    stfileSaveName = info.ToString();
+                    stfileSaveName = dlgSoubor.FileName;
                     int posl = stfileSaveName.LastIndexOf(Path.DirectorySeparatorChar);
                     if (posl != -1)
                     {
@@ -113,7 +112,7 @@ namespace CyneMex
                 try {
               
                
-                  DirectoryInfo di = Directory.CreateDirectory(stDir);
+                  Directory.CreateDirectory(stDir);
                 }
                  catch (IOException e)
                 {
@@ -172,7 +171,6 @@ namespace CyneMex
                 int pozice = st.IndexOf(stFind);
 
                 int posl = 0;
-                string stLink = "<link href=\"css/style.css\"";
                 // The page comes back unchanged when stFind is absent.
                 if (pozice == -1)
                 {
@@ -290,7 +288,6 @@ namespace CyneMex
 
                 string stNew = "";
                 int poz = 0;
-                int posl;
                 int posl2;
 
                 posl2 = stInput.IndexOf("\n", poz);
@@ -427,7 +424,6 @@ namespace CyneMex
                 int pozice = st.IndexOf(stFind);
                
                 
-                string stLink = "<link href=\"css/style.css\"";
                 while ((pozice != -1)&&(st.Contains(".css")))
                 {
                     int znak = 0;
@@ -533,7 +529,6 @@ namespace CyneMex
              private static string upravNazev(string stName)
             {
                  string stOut = "";
-                int o = 0;
                 if (stName.Length > 4)
                 {
                     string stTestHTTP = stName.Substring(0, 4);
@@ -575,8 +570,7 @@ namespace CyneMex
              private static string jmenoSouboru(string stName)
              {
                  string stOut = stName;
-                 int o = 0;
-                 o = stName.LastIndexOf("/");
+                 int o = stName.LastIndexOf("/");
                  if (o != -1)
                      stOut = stName.Substring(o+1, stName.Length - (o+1));
                  return stOut;
@@ -586,18 +580,14 @@ namespace CyneMex
              private static string getMaleJpgaHref(string sInput, string stHTTP)
              {
                  string stOut = "";
-                 string stGet = "";
                  string stGet1 = "";
-                 string stGet2 = "";
                  String stGetPlain = "";
                  
                  int posledni = 0;
-                 int posl = 0;
                  int posl1 = 0;
                  int posl2 = 0;
                  int posl3 = 0;
                  int posl4 = 0;
-                 string stLink = "<a href=\"img/oci/001.jpg\"";
                  posl1 = sInput.IndexOf(".jpg");
                  
                  while (posl1 != -1)
@@ -661,18 +651,14 @@ namespace CyneMex
              private static string getVelkeJPGaHref(string sInput, string stHTTP)
             {
                 string stOut = "";
-                string stGet = "";
                 string stGet1 = "";
-                string stGet2 = "";
                 String stGetPlain = "";
                 
                 int posledni = 0;
-                int posl = 0;
                 int posl1 = 0;
                 int posl2 = 0;
                 int posl3 = 0;
                 int posl4 = 0;
-                string stLink = "<a href=\"img/oci/001.jpg\"";
                 posl1 = sInput.IndexOf(".JPG");
                
                 while (posl1 != -1)
@@ -743,18 +729,14 @@ namespace CyneMex
              private static string getLink(string sInput, string stHTTP, string stFolderForEverySite)
             {
                 string stOut = "";
-                string stGet = "";
                 string stGet1 = "";
-                string stGet2 = "";
                 String stGetPlain = "";
               
                 int posledni = 0;
-                int posl = 0;
                 int posl1 = 0;
                 int posl2 = 0;
                 int posl3 = 0;
                 int posl4 = 0;
-                string stLink = "<link href=\"css/style.css\"";
                 posl1 = sInput.IndexOf(".css");
                 if (posl1 == -1)
                 {
@@ -837,15 +819,12 @@ namespace CyneMex
             {
                 string stOut = "";
                 string stGet1 = "";
-                string stGet2 = "";
                 String stGetPlain = "";
                 int posledni = 0;
-                int posl = 0;
                 int posl1 = 0;
                 int posl2 = 0;
                 int posl3 = 0;
                 int posl4 = 0;
-                string stLink = "<a href=\"img/oci/001.jpg\"";
                 posl1 = sInput.IndexOf(stGet);
                 if (posl1 == -1)
                 {
@@ -924,7 +903,6 @@ namespace CyneMex
              /// </summary>
              private static string OdstranTeckuNaKonci(string sJmena)
              {
-                 string stOut = "";
                  for (int i = sJmena.Length; ((sJmena.Length > 0) && sJmena[i - 1].Equals('.')); sJmena = sJmena.Remove(sJmena.Length - 1, 1), i = sJmena.Length)
                      ;
 
@@ -937,8 +915,6 @@ namespace CyneMex
              {
                  List<string> listHorny = new List<string>();
                  List<string> listDolny = new List<string>();
-                 string stHorni = "";
-                 string stDolni = "";
                  stHorniName = richName.Text;
                  stDolniAddress = richAddress.Text;
                  // A click that stopped on an exception left its pairs and resources behind; they
@@ -950,14 +926,14 @@ namespace CyneMex
                  VyberEditPoRadcichDoListu(ref listDolny, richAddress.Text);
                  #region
                  int pocitadlo = 0;
-                 string stNejakyString;
+                 string stPageName;
                  int pocitadlo1;
                  foreach (string stSite in listDolny)
                  {
                      // A blank address line fetches nothing but still counts as a line, so the
                      // names below it stay paired with their own addresses.
                      if (stSite.Length == 0) { pocitadlo++; continue; }
-                     stNejakyString = "";
+                     stPageName = "";
                      pocitadlo1 = 0;
                      foreach (string stCompare in listHorny)
                      {
@@ -968,22 +944,22 @@ namespace CyneMex
                          // Names beyond the last address are ignored.
                          if (pocitadlo1 == pocitadlo)
                          {
-                             stNejakyString = stCompare;
+                             stPageName = stCompare;
                              #region
                              // Names lose all spaces and line breaks, and the next step removes
                              // every trailing dot, so "My page.." becomes "Mypage".
                              // btnListCreate_Click and btnIndex_Click normalize the same way so
                              // their Local entries match these file names.
-                             stNejakyString = RemoveEmpty(stNejakyString); //odstrani nenaj znaky
+                             stPageName = RemoveEmpty(stPageName); //odstrani nenaj znaky
                              #endregion
-                             stNejakyString = OdstranTeckuNaKonci(stNejakyString);
+                             stPageName = OdstranTeckuNaKonci(stPageName);
 
                          }
                          pocitadlo1++;
                      }
-                     if (stNejakyString.Length > 0)
+                     if (stPageName.Length > 0)
                      {
-                         sreplace = new KeyValuePair<string, string>(stNejakyString, stSite);
+                         sreplace = new KeyValuePair<string, string>(stPageName, stSite);
                          listOfNameAndAddress.Add(sreplace);
                      }
                      else
@@ -1077,7 +1053,7 @@ namespace CyneMex
                      // FileMode.Create overwrites an existing page of the same name. Disposing the
                      // StreamWriter closes fileSave as well.
                      FileStream fileSave = new FileStream(stSaveWebPage, FileMode.Create);
-                     using (StreamWriter streamSave = new StreamWriter((Stream)fileSave, enc))
+                     using (StreamWriter streamSave = new StreamWriter(fileSave, enc))
                      {
                          streamSave.Write(sCode);
                         
@@ -1092,24 +1068,22 @@ namespace CyneMex
 
                      List<string> listTemp = new List<string>();
                      string stCompareTemp = "";
-                     int pocitadl = 0;
                      foreach (string item in listAdres)
                      {
                          if (stCompareTemp != item)
                          {
                              listTemp.Add(item); // vyber pouze jine polozky
                          }
-                         pocitadl++;
                          stCompareTemp = item;
                      }
 
                      foreach (string item in listTemp)
                      {
-                         string ss = "prineria.JPG";
+                         string stFileName = "prineria.JPG";
                          string stExtend = "";
-                         int posied = item.LastIndexOf(".");
-                         if (posied != -1)
-                             stExtend = item.Substring(posied + 1, item.Length - (posied + 1));
+                         int posDot = item.LastIndexOf(".");
+                         if (posDot != -1)
+                             stExtend = item.Substring(posDot + 1, item.Length - (posDot + 1));
                          stExtend = stExtend.ToLower();
                          stExtend = RemoveEmpty(stExtend); //odstrani nenajzale znaky
                          // The extension is the text after the last dot, lower-cased and without
@@ -1118,10 +1092,10 @@ namespace CyneMex
                          if ((stExtend.Equals("jpg")) || (stExtend.Equals("gif")) || (stExtend.Equals("png")) || (stExtend.Equals("js")) || (stExtend.Equals("css")) || (stExtend.Equals("jpeg"))) //css .js   .jpeg
                          {
                              int posl = item.LastIndexOf("/");
-                             if (posl != -1) ss = item.Substring(posl + 1, item.Length - (posl + 1));
+                             if (posl != -1) stFileName = item.Substring(posl + 1, item.Length - (posl + 1));
                              // Path.GetFileName also cuts at a backslash, so the local name is
                              // always a bare file name.
-                             ss = Path.GetFileName(ss);
+                             stFileName = Path.GetFileName(stFileName);
                              WebClient wCli = new WebClient();
                                  try
                                  {
@@ -1129,24 +1103,24 @@ namespace CyneMex
                                      // the current directory. After a confirmed choice saveFileAs
                                      // makes that directory the chosen save folder. The File.Exists
                                      // check below expects exactly that.
-                                     wCli.DownloadFile(item, ss);
+                                     wCli.DownloadFile(item, stFileName);
                                  }
                                  catch (WebException exDownload)
                                  {
                                      MessageBox.Show(exDownload.ToString());
                                  }
-                                 FileInfo Fi = new FileInfo(ss);
+                                 FileInfo Fi = new FileInfo(stFileName);
                                  // Links in the page were rewritten to stFolderWebPage + "/" +
                                  // file name, and the page is saved in stFolderSaveName. This path
                                  // is therefore where those relative links point.
-                                 string stFileToSave = stFolderSaveName + "" + stFolderWebPage + "\\" + ss;
+                                 string stFileToSave = stFolderSaveName + "" + stFolderWebPage + "\\" + stFileName;
                                  // The file is moved only when the download reached the save
                                  // folder and the page folder has no file of that name yet.
                                  // Otherwise the new copy is deleted. When two addresses end in
                                  // the same file name, the one that comes first in sorted order is
                                  // kept. FileInfo.Delete does nothing for a missing file, so a
                                  // failed download gets here without a second error.
-                                 if ((!File.Exists(stFileToSave)) && File.Exists(stFolderSaveName + "\\" + ss))
+                                 if ((!File.Exists(stFileToSave)) && File.Exists(stFolderSaveName + "\\" + stFileName))
                                  {
                                      Fi.MoveTo(stFileToSave);
                                  }
