@@ -80,8 +80,8 @@ namespace CyneMex
         {
                 // The pattern is greedy: with several quoted strings on one row it spans from the
                 // first quote to the last.
-                string stPatPUSH = "[\\\"].*[\\\"]";
-                string stIDCPushButtom = "";
+                string stPattern = "[\\\"].*[\\\"]";
+                string stCaption = "";
                 int nPosThis = 0, nPosNL = 0;
                 // The CAPTION check is on the whole script. The quoted text is then taken from the
                 // first quoted string in stRow.
@@ -90,23 +90,23 @@ namespace CyneMex
                     nPosNL = stRes.IndexOf("\n", nPosThis);
                 if ((nPosThis != -1) && (nPosNL != -1))
                 {
-                    MatchCollection mathList =
-               Regex.Matches(stRow, stPatPUSH,
+                    MatchCollection matchList =
+               Regex.Matches(stRow, stPattern,
                RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
-                    foreach (Match math in mathList)
+                    foreach (Match match in matchList)
                     {
-                        stIDCPushButtom += math.ToString();
+                        stCaption += match.ToString();
                         break;
                     }
                 }
-                stIDCPushButtom = stIDCPushButtom.Replace("\"", "");
-                return stIDCPushButtom;
+                stCaption = stCaption.Replace("\"", "");
+                return stCaption;
         }
         private string GetMenuNameFC(string stRow)
         {
-            string stPatPUSH = "IDR\\w+";
-            string stIDCPushButtom = "";
+            string stPattern = "IDR\\w+";
+            string stMenuName = "";
             int nPosThis = 0, nPosNL = 0;
             // This only checks that a MENU line exists somewhere in the script. The IDR name
             // itself comes from stRow.
@@ -115,23 +115,23 @@ namespace CyneMex
                 nPosNL = stRes.IndexOf("\n", nPosThis);
             if ((nPosThis != -1) && (nPosNL != -1))
             {
-                MatchCollection mathList =
-           Regex.Matches(stRow, stPatPUSH,
+                MatchCollection matchList =
+           Regex.Matches(stRow, stPattern,
            RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
 
-                foreach (Match math in mathList)
+                foreach (Match match in matchList)
                 {
-                    stIDCPushButtom += math.ToString();
+                    stMenuName += match.ToString();
                     break;
                 }
             }
-            stIDCPushButtom = stIDCPushButtom.Replace("\"", "");
-            return stIDCPushButtom;
+            stMenuName = stMenuName.Replace("\"", "");
+            return stMenuName;
         }
         private string GetMenuItemsFC(string stMenuF)
         {
             string stAll = stRes;
-            string stIDCPushButtom = "";
+            string stRestOfRow = "";
             string stRow = "";
             int nLen = stMenuF.Length;
             // The menu name is searched repeatedly until its occurrence on a line that also
@@ -141,14 +141,14 @@ namespace CyneMex
             int nPosNL = stAll.IndexOf("\n", nPosAllItem);
             if ((nPosAllItem != -1) && (nPosNL != -1))
             {
-                stIDCPushButtom = stAll.Substring(nPosAllItem + nLen, nPosNL - (nPosAllItem + nLen));
-                while (!stIDCPushButtom.Contains(" MENU"))
+                stRestOfRow = stAll.Substring(nPosAllItem + nLen, nPosNL - (nPosAllItem + nLen));
+                while (!stRestOfRow.Contains(" MENU"))
                 {
                     nPosAllItem = stAll.IndexOf(stMenuF, nPosAllItem + nLen);
                     if (nPosAllItem != -1)
                     {
                         nPosNL = stAll.IndexOf("\n", nPosAllItem);
-                        stIDCPushButtom = stAll.Substring(nPosAllItem + nLen, nPosNL - (nPosAllItem + nLen));
+                        stRestOfRow = stAll.Substring(nPosAllItem + nLen, nPosNL - (nPosAllItem + nLen));
                     }
                     else break;
                 }
@@ -158,14 +158,14 @@ namespace CyneMex
                 if (nPosAllItem != -1)
                 {
                     stRow = stAll.Substring(nPosNL, nPosAllItem - nPosNL);
-                    string stPatPUSH = "IDM\\w+";
+                    string stPattern = "IDM\\w+";
                     string stIDCPush = "";
-                    MatchCollection mathList =
-               Regex.Matches(stRow, stPatPUSH,
+                    MatchCollection matchList =
+               Regex.Matches(stRow, stPattern,
                RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                    foreach (Match math in mathList)
+                    foreach (Match match in matchList)
                     {
-                        listIDM.Add(math.ToString());
+                        listIDM.Add(match.ToString());
                     }
                 }
                 else
@@ -204,7 +204,7 @@ namespace CyneMex
                 if (bFind) stExit += st;
             }
         }
-        private string GetPUSHBUTTON(string stRow)
+        private string GetControlKeyword(string stRow)
         { //    ";"IDC_STATIC   STATIC     SS_LEFTNOWORDWRAP |WS_CLIPSIBLINGS | WS_CLIPCHILDREN |WS_DISABLED,7,77,174,8"
           //    ";"IDC_SCROLLBAR SCROLLBAR          WS_CHILD | WS_VISIBLE | WS_TABSTOP | WS_CLIPSIBLINGS | WS_CLIPCHILDREN |WS_BORDER,8,125,320,27"
 
@@ -1326,18 +1326,18 @@ namespace CyneMex
                     stRow = stAllID.Substring(nStart, nNew - nStart);
                     string stClass1 = "";
                     string stName = "";
-                    string stPatPUSH = "ID\\w+";
-                    MatchCollection mathList =
-               Regex.Matches(stRow, stPatPUSH,
+                    string stPattern = "ID\\w+";
+                    MatchCollection matchList =
+               Regex.Matches(stRow, stPattern,
                RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                     // After the header, rows with no ID token (BEGIN, END, blank lines) are
                     // skipped entirely.
-                    if ((mathList.Count == 0) && bFirstCycle) { }
+                    if ((matchList.Count == 0) && bFirstCycle) { }
                     else
                     {
-                        foreach (Match math in mathList)
+                        foreach (Match match in matchList)
                         {
-                            stClass1 += math.ToString();
+                            stClass1 += match.ToString();
                             break;
                         }
                         if (!bFirstCycle)
@@ -1435,25 +1435,25 @@ namespace CyneMex
                                 else if (stRow.Contains("WC_IPADDRESS")) { stClass3 = "IPADDRESS"; stClass2 += "SysIPAddress32"; }
                                 stClass2 += "\"),\n"
                                 + "                   TEXT("; // Name of static control or text connected to the control
-                                stPatPUSH = "[\\\"].*[\\\"]";
-                                MatchCollection mathDlgItem =
-                           Regex.Matches(stRow, stPatPUSH,
+                                stPattern = "[\\\"].*[\\\"]";
+                                MatchCollection matchDlgItem =
+                           Regex.Matches(stRow, stPattern,
                            RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                                if (mathDlgItem.Count == 0)
+                                if (matchDlgItem.Count == 0)
                                 {
                                     stClass2 += "\"\"";
                                 }
                                 else
                                 {
-                                    foreach (Match math in mathDlgItem)
+                                    foreach (Match match in matchDlgItem)
                                     {
                                         // The quoted caption becomes the window text.
                                         // Common-control class names in quotes (msctls...) are
                                         // replaced by an empty string, so a class name never
                                         // appears as visible text.
-                                        if (math.Length > 0)
-                                            if (math.ToString().Contains("msctls")) stClass2 += "\"\"";
-                                            else stClass2 += math.ToString();
+                                        if (match.Length > 0)
+                                            if (match.ToString().Contains("msctls")) stClass2 += "\"\"";
+                                            else stClass2 += match.ToString();
                                         else stClass2 += "\"NONE \"";
                                         break;
                                     }
@@ -1476,16 +1476,16 @@ namespace CyneMex
                                 if (stRow.Contains("SysListView32")) stClass2 += " LVS_REPORT |";
                             }
                             // Trackbar http://msdn.microsoft.com/en-us/library/windows/desktop/hh298373(v=vs.85).aspx 
-                            stPatPUSH = "WS_\\w+|DTS_\\w+|TBS_\\w+|BS_\\w+|TCS_\\w+|TVS_\\w+|SS_\\w+|CBS_\\w+|ES_\\w+|LBS_\\w+|UDS_\\w+|SBS_\\w+|LVS_\\w+|MCS_\\w+";
-                            MatchCollection mathWS =
-                       Regex.Matches(stRow, stPatPUSH,
+                            stPattern = "WS_\\w+|DTS_\\w+|TBS_\\w+|BS_\\w+|TCS_\\w+|TVS_\\w+|SS_\\w+|CBS_\\w+|ES_\\w+|LBS_\\w+|UDS_\\w+|SBS_\\w+|LVS_\\w+|MCS_\\w+";
+                            MatchCollection matchWS =
+                       Regex.Matches(stRow, stPattern,
                        RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                            foreach (Match math in mathWS)
+                            foreach (Match match in matchWS)
                             {
                                 // SS_CLASS tokens are skipped because they name no real style.
                                 // Every other matched style token is OR-ed in, and the trailing
                                 // "|" is removed below.
-                                if (!math.ToString().Contains("SS_CLASS")) stClass2 += math.ToString() + " | ";
+                                if (!match.ToString().Contains("SS_CLASS")) stClass2 += match.ToString() + " | ";
                             }
                             int nEnd1 = stClass2.LastIndexOf('|');
                             string stEnd = "";
@@ -1501,9 +1501,9 @@ namespace CyneMex
                             stClass2 += "\n                   NULL,\n";
                             else stClass2 += "\n                   hWnd,\n";
                             stClass2 += "                   (HMENU)";
-                            stPatPUSH = "ID\\w+";
+                            stPattern = "ID\\w+";
                             MatchCollection matComp =
-                       Regex.Matches(stRow, stPatPUSH,
+                       Regex.Matches(stRow, stPattern,
                        RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                             // A dialog row with no ID token gets a NULL menu. Otherwise the first
                             // ID token becomes the menu for the dialog, or the HMENU control ID
@@ -1513,14 +1513,14 @@ namespace CyneMex
                                 stClass2 += "NULL,\n";
                             }
                             string st3 = "";
-                            foreach (Match math3 in matComp)
+                            foreach (Match match3 in matComp)
                             {
                                 if (stClass1.ToLower().Contains(stIDDofDialog.ToLower()))
-                                    stClass2 += "LoadMenu(g_hInstance, MAKEINTRESOURCE(" + math3.ToString() + ")),\n";
+                                    stClass2 += "LoadMenu(g_hInstance, MAKEINTRESOURCE(" + match3.ToString() + ")),\n";
                                 else
                                 {
-                                    stClass2 += math3.ToString() + ",\n";
-                                    st3 = math3.ToString();
+                                    stClass2 += match3.ToString() + ",\n";
+                                    st3 = match3.ToString();
                                 }
                                 break;
                             }
@@ -1544,13 +1544,13 @@ namespace CyneMex
                                 // Child entries are keyed by the first whitespace-delimited word
                                 // of the row, which is normally the control keyword. The key must
                                 // never contain "DIALOG", or the entry would move to InitInstance.
-                                stPatPUSH = "\\s\\w+\\s";
+                                stPattern = "\\s\\w+\\s";
                                 MatchCollection matDlgItem =
-                           Regex.Matches(stRow, stPatPUSH,
+                           Regex.Matches(stRow, stPattern,
                            RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                                foreach (Match math in matDlgItem)
+                                foreach (Match match in matDlgItem)
                                 {
-                                    stClass = math.ToString();
+                                    stClass = match.ToString();
                                     break;
                                 }
                                 addIDfrom = new KeyValuePair<string, string>(stClass, stClass2);
@@ -1563,22 +1563,22 @@ namespace CyneMex
                         // generator.
                         if (!bWinApiSource)
                         {
-                            stPatPUSH = "ID\\w+";
+                            stPattern = "ID\\w+";
                             MatchCollection matComp =
- Regex.Matches(stRow, stPatPUSH,
+ Regex.Matches(stRow, stPattern,
  RegexOptions.Multiline | RegexOptions.Compiled);
                             if (stClass1.ToLower().Contains(stIDC_continuous.ToLower()) && (matComp.Count == 0))
                             {
                              stClass2 += "NULL,\n";
                             }
                             string st3 = "";
-                            foreach (Match math3 in matComp)
+                            foreach (Match match3 in matComp)
                             {
                                 if (stClass1.ToLower().Contains(stIDC_continuous.ToLower()))
                                 {}
                                 else
                                 {
-                                    st3 = math3.ToString();
+                                    st3 = match3.ToString();
                                 }
                                 break;
                             }
@@ -1587,25 +1587,25 @@ namespace CyneMex
                             addIDfrom = new KeyValuePair<string, string>("DIALOG", stClass2);
                             else
                             {
-                                stPatPUSH = "\\s\\w+\\s";
+                                stPattern = "\\s\\w+\\s";
                                 MatchCollection matDlgItem =
-                           Regex.Matches(stRow, stPatPUSH,
+                           Regex.Matches(stRow, stPattern,
                            RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                                foreach (Match math in matDlgItem)
+                                foreach (Match match in matDlgItem)
                                 {
-                                    stClass = math.ToString();
+                                    stClass = match.ToString();
                                     break; 
                                 }
                                 addIDfrom = new KeyValuePair<string, string>(stClass, stClass2);
                              }
                             listCreateWindow.Add(addIDfrom);
                             stClass2 = "";
-                            string stPUSHBUTTON = GetPUSHBUTTON(stRow);
+                            string stControlKeyword = GetControlKeyword(stRow);
                             // IDC_STATIC is left out of the constructor pairs, since static labels
                             // sharing that ID cannot be addressed individually.
                             if ((st3.Length > 0) && !st3.Equals("IDC_STATIC"))
                             {
-                                addIDfrom = new KeyValuePair<string, string>(stPUSHBUTTON, st3);
+                                addIDfrom = new KeyValuePair<string, string>(stControlKeyword, st3);
                                 listCONTROL_IDCpair.Add(addIDfrom);
                             }
                         }
@@ -1620,28 +1620,28 @@ namespace CyneMex
         }
         private string IconsNameGetFC()
         {
-            string stPUSH = "IDI_\\w+";
-            string stIDCPushButtom = "";
+            string stPattern = "IDI_\\w+";
+            string stIconName = "";
             MatchCollection matDialog =
-                Regex.Matches(stRes, stPUSH,
+                Regex.Matches(stRes, stPattern,
                RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
             if (matDialog.Count > 0)
             {
-                foreach (Match math in matDialog)
+                foreach (Match match in matDialog)
                 {
                     // Only an IDI_ identifier containing MAIN is chosen as the main icon. All IDI_
                     // matches are still recorded.
-                    if (math.ToString().Contains("MAIN"))
+                    if (match.ToString().Contains("MAIN"))
                     {
-                        stIDCPushButtom = math.ToString();
+                        stIconName = match.ToString();
                         break;
                     }
                 }
-                foreach (Match math in matDialog)
+                foreach (Match match in matDialog)
                 {
-                    listOfIconsIDI.Add(math.ToString());
+                    listOfIconsIDI.Add(match.ToString());
                 }
-                stIDCPushButtom = stIDCPushButtom.Replace("\"", "");
+                stIconName = stIconName.Replace("\"", "");
             }
             else 
             {
@@ -1649,7 +1649,7 @@ namespace CyneMex
                 richWinapi.SelectionColor = Color.Blue;
                 richWinapi.SelectedText = "\nVarning: Resource code without IDI_MAIN or IDI_ICON_MAIN icon";
             }
-            return stIDCPushButtom;
+            return stIconName;
         }
         private string ZiskejNazev(string stDIALOG)
         {
@@ -1770,33 +1770,33 @@ namespace CyneMex
                 stRow += "\n";
             }
             else st = ",[0-9]*,[0-9]*,[0-9]*,[0-9]*";
-            MatchCollection mathList =
+            MatchCollection matchList =
        Regex.Matches(stRow, st,
        RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-            foreach (Match math in mathList)
+            foreach (Match match in matchList)
             {
                 string st1 = "";
                 if (stHwnd.Contains(stPom.ToLower())) st1 = "[0-9]*"; else st1 = ",[0-9]*";
-                MatchCollection mathList1 =
-       Regex.Matches(math.ToString(), st1,
+                MatchCollection matchList1 =
+       Regex.Matches(match.ToString(), st1,
        RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                foreach (Match math1 in mathList1)
+                foreach (Match match1 in matchList1)
                 {
-                    string stMath1 = math1.ToString();
+                    string stMatch1 = match1.ToString();
                     // The "[0-9]*" patterns also match empty strings between characters. Those
                     // empty matches must be skipped, or zeros would shift every later coordinate.
-                    if (stMath1.Length == 0){ }
+                    if (stMatch1.Length == 0){ }
                     else
                     {
-                        stMath1 = stMath1.Replace(",", "");
-                        stMath1 = stMath1.Replace("\n", "");
+                        stMatch1 = stMatch1.Replace(",", "");
+                        stMatch1 = stMatch1.Replace("\n", "");
                         int iCislo = 0;
                         try
                         {
                             // A digit run that does not parse adds 0, so the list still holds one
                             // entry per matched field. This keeps the x/y/width/height positions
                             // aligned with the scale factors.
-                            iCislo = int.Parse(stMath1);
+                            iCislo = int.Parse(stMatch1);
                         }
                         catch (FormatException) { }
                         list.Add(iCislo);
