@@ -159,7 +159,6 @@ namespace CyneMex
                 {
                     stRow = stAll.Substring(nPosNL, nPosAllItem - nPosNL);
                     string stPattern = "IDM\\w+";
-                    string stIDCPush = "";
                     MatchCollection matchList =
                Regex.Matches(stRow, stPattern,
                RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
@@ -472,9 +471,7 @@ namespace CyneMex
         }
         private string ZacatekFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
+            DateTime dtDnes = DateTime.Now;
             stS = "\n\n"
                 + "/////////////////////////////////////////////////////////////////////////////\n"
                 + "//  source created by \"PrineRia\" on:" + dtDnes.ToString() + " \n"
@@ -668,9 +665,6 @@ namespace CyneMex
         }
         private string DlgProcFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
             stS = "//\n//\n";
             int nEnd;
             string stIDCdipl;
@@ -738,7 +732,6 @@ namespace CyneMex
                   stS += "    LPCWSTR lpstrDateFormat = _T(\"'Today is: 'hh':'m':'s dddd MMM dd', 'yyyy\");\n"
                   + "    static COLORREF crTextClr = RGB(0, 0, 255);\n";
             }
-            int iOrder = 0;
             // Each spin-linked control gets an int counter and a 256-character text buffer, which
             // the WM_VSCROLL code below formats into.
             if (listIDC_SPINforEDIT.Count > 0)
@@ -747,7 +740,6 @@ namespace CyneMex
                 foreach (string stScrollBar in listIDC_SPINforEDIT)
                 {
                     stIDCdipl = stScrollBar;
-                    iOrder++;
                     stS += "n" + stIDCdipl + " = 0, ";
 
                 }
@@ -763,7 +755,6 @@ namespace CyneMex
                 foreach (string stScrollBar in listIDC_SPINforEDIT)
                 {
                     stIDCdipl = stScrollBar;
-                    iOrder++;
                     stS += "tch" + stIDCdipl + "[256], ";
                 }
                 nEnd = stS.LastIndexOf(", ");
@@ -852,14 +843,12 @@ namespace CyneMex
             + "       //\n"
                 + "       case WM_VSCROLL: \n"
                 + "           {\n";
-            iOrder = 0;
             foreach (string stHwnd in listIDC_SPINforEDIT)
             {
                 stHwndGlobal = stHwnd;
                 // The edit handle name is derived by stripping "Spinforedit" from the spin name.
                 // The edit control must share the remaining suffix.
                 stIDCdipl = stHwndGlobal.Replace("Spinforedit", "");
-                iOrder++;
                 stHwndGlobal = stHwnd; stHwndGlobal = stHwndGlobal.Replace("g_h", "");
                 stS += "              if ((HWND)lParam == g_h" + stHwnd + ") \n"
                 + "                  {\n"
@@ -923,9 +912,6 @@ namespace CyneMex
 
         private string WndclassFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
             // Both icon IDs must be present. A missing one is reported, but the class code is
             // still generated.
             if (!stRes.Contains("IDI_MAIN") || !stRes.Contains("IDI_SMALL"))
@@ -974,9 +960,6 @@ namespace CyneMex
         }
         private string InitInstanceFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
             stS  			= "//\n"
 						  + "//   FUNCTION: InitInstance(HINSTANCE, int)\n"
 						  + "//\n"
@@ -1009,9 +992,6 @@ namespace CyneMex
         }
         private string MainFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
             stS = "int APIENTRY _tWinMain(HINSTANCE hInstance,\n"
                             + "                     HINSTANCE hPrevInstance,\n"
 				            + "                     LPTSTR    lpCmdLine,\n"
@@ -1052,9 +1032,6 @@ namespace CyneMex
         }
         private string MainWinFC()
         {
-            DateTime dtDnes;
-            dtDnes = new DateTime();
-            dtDnes = DateTime.Now;
             stS = "int APIENTRY _tWinMain(HINSTANCE hInstance,\n"
                             + "                     HINSTANCE hPrevInstance,\n"
 				            + "                     LPTSTR    lpCmdLine,\n"
@@ -1297,7 +1274,6 @@ namespace CyneMex
             private void VyhledejIDzBlokuDialog(int nNew, int nStart, string stRow,
             string stAllID)
         { // init hWnd and IDdialog
-            int nEnd = 0;
             string stClass = "";
             string stClass2 = "";
             string stClass3 = "";
@@ -1488,7 +1464,6 @@ namespace CyneMex
                                 if (!match.ToString().Contains("SS_CLASS")) stClass2 += match.ToString() + " | ";
                             }
                             int nEnd1 = stClass2.LastIndexOf('|');
-                            string stEnd = "";
                             if (nEnd1 != -1)
                             stClass2 = stClass2.Remove(nEnd1, 1);
                             stClass2 += ",\n";
@@ -1740,13 +1715,11 @@ namespace CyneMex
             // detected.
             listD.Sort();
             string stOld = "";
-            int iCount = 0;
             foreach (string stDel in listD)
             {
                 // The first entry is always added unless it equals the empty string that stOld
                 // starts with. An empty-string entry at the head of the sorted list is dropped.
                 if (stOld != stDel) list2.Add(stDel);
-                iCount++;
                 stOld = stDel;
             }
             return list2;
@@ -1810,19 +1783,17 @@ namespace CyneMex
 
             stValueF += "\t\t\t\t";
             int i = 0;
-            double iOrezane, iOrezaneN;
+            double iOrezaneN;
             int iOrezaneNN;
             foreach (double iTry in list)
             {
-                iOrezane = iTry;
-                iOrezaneN = iOrezane;
                 // Resource-script dialog units become pixels by fixed factors: the x and width
                 // values (list positions 0 and 2) are multiplied by 1.523, and y and height by
                 // 1.629. The result is truncated toward zero. Example: "7,77,174,8" becomes
                 // 10,125,265,13.
-                if (i == 0 || i == 2) iOrezaneN = iOrezane * 1.523; 
-                else iOrezaneN = iOrezane * 1.629; 
-                iOrezaneNN = ((int)iOrezaneN);
+                if (i == 0 || i == 2) iOrezaneN = iTry * 1.523; 
+                else iOrezaneN = iTry * 1.629; 
+                iOrezaneNN = (int)iOrezaneN;
                 stValueF += iOrezaneNN.ToString() + ",";
                 i++;
             }
@@ -1843,23 +1814,22 @@ namespace CyneMex
             // Sorting by key groups members by control type. Keys that differ only in case compare
             // as equal.
             listCONTROL_IDCpair.Sort(new Comparison<KeyValuePair<string, string>>(CompareKVPByKey));
-            int iMax1 = 0, iMax2 = 0, iPos; string stLast;
+            int iMax1 = 0, iMax2 = 0; string stLast;
             foreach (KeyValuePair<string, string> pair in listCONTROL_IDCpair)
             {
-                if (pair.Key.ToString().Length > iMax1)
+                if (pair.Key.Length > iMax1)
                 {
-                    iMax1 = pair.Key.ToString().Length;
+                    iMax1 = pair.Key.Length;
                 }
-                if (pair.Value.ToString().Length > iMax2)
+                if (pair.Value.Length > iMax2)
                 {
-                    iMax2 = pair.Value.ToString().Length;
+                    iMax2 = pair.Value.Length;
                 }
             }
             foreach (KeyValuePair<string, string> pair in listCONTROL_IDCpair)
             {
-                string stx = PrvniVelke(pair.Value.ToString());
-                iPos = pair.Key.ToString().Length;
-                stLast = pair.Key.ToString();
+                string stx = PrvniVelke(pair.Value);
+                stLast = pair.Key;
                 while (stLast.Length < iMax1) stLast += " ";
                 stS += stLast + "\to" + stx + ";\n";
             }
@@ -1869,9 +1839,7 @@ namespace CyneMex
                 + "Controller::Controller (HWND hwnd)\n    :\t";
             foreach (KeyValuePair<string, string> pair in listCONTROL_IDCpair)
             {
-                string stx = PrvniVelke(pair.Value.ToString());
-                iPos = pair.Value.ToString().Length;
-                stLast = pair.Key.ToString();
+                string stx = PrvniVelke(pair.Value);
                 while (stx.Length < iMax2) stx += " ";
                 stS += "o" + stx + "\t(hwnd, " + pair.Value + "),\n";
             }
@@ -1989,13 +1957,12 @@ namespace CyneMex
         {
             bDialogBoxSource = true;
             richWinapi = rich2;
-            winapiClass winsap = new winapiClass();
             stRes = stRich;
             string stNewr = "";
             SortResourceFC();
             stIDDofDialog = ZiskejNazev(" DIALOG");
             stToolbarGl = ZiskejNazev(" TOOLBAR ");
-            string stString = ZiskejNazev("STRINGTABLE");
+            ZiskejNazev("STRINGTABLE");
             szACCELERATORS = ZiskejNazev("ACCELERATORS");
             stNewr += ZacatekFC();
             stNewr += DlgProcFC();
@@ -2008,13 +1975,12 @@ namespace CyneMex
         {
             bWinApiSource = true;
             richWinapi = rich2;
-            winapiClass winsap = new winapiClass();
             stRes = stRich;
             string stNewr = "";
             SortResourceFC();
             stIDDofDialog = ZiskejNazev(" DIALOG");
             stToolbarGl = ZiskejNazev(" TOOLBAR ");
-            string stString = ZiskejNazev("STRINGTABLE");
+            ZiskejNazev("STRINGTABLE");
             szACCELERATORS = ZiskejNazev("ACCELERATORS");
 
             stNewr += ZacatekFC();
@@ -2030,13 +1996,12 @@ namespace CyneMex
         {
             bOnlyDialogBoxSource = true;
             richWinapi = rich2;
-            winapiClass winsap = new winapiClass();
             stRes = stRich;
             string stNewr = "";
             SortResourceFC();
             stIDDofDialog = ZiskejNazev(" DIALOG");
             stToolbarGl = ZiskejNazev(" TOOLBAR ");
-            string stString = ZiskejNazev("STRINGTABLE");
+            ZiskejNazev("STRINGTABLE");
             szACCELERATORS = ZiskejNazev("ACCELERATORS");
             stNewr += DlgProcFC();
             ClearLists();
@@ -2047,13 +2012,12 @@ namespace CyneMex
         {
             bCreateDialogSource = true;
             richWinapi = rich2;
-            winapiClass winsap = new winapiClass();
             stRes = stRich;
             string stNewr = "";
             SortResourceFC();
             stIDDofDialog = ZiskejNazev(" DIALOG");
             stToolbarGl = ZiskejNazev(" TOOLBAR ");
-            string stString = ZiskejNazev("STRINGTABLE");
+            ZiskejNazev("STRINGTABLE");
             szACCELERATORS = ZiskejNazev("ACCELERATORS");
             stNewr += ZacatekFC();
             stNewr += DlgProcFC();
@@ -2072,7 +2036,6 @@ namespace CyneMex
         {
             bCreateDialogSource = true;
             richWinapi = rich2;
-            winapiClass winsap = new winapiClass();
             stRes = stRich;
             string stNewr = "";
             stIDDofDialog = ZiskejNazev(" DIALOG");
