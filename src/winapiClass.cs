@@ -51,8 +51,8 @@ namespace CyneMex
             if(nDialog != -1 && nDEnd != -1)
             {
                 // vyhleda text v uvozovkach
-                MatchCollection matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                foreach(Match m in matchOfProcedures)
+                MatchCollection matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                foreach(Match m in matchList)
                 {
                     // into sName store name procedure 
                     sName += m.ToString();
@@ -77,8 +77,8 @@ namespace CyneMex
             if(nDialog != -1 && nDEnd != -1)
             {
                 // najde vsecky krazky Identigicators
-                MatchCollection matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                foreach(Match m in matchOfProcedures)
+                MatchCollection matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                foreach(Match m in matchList)
                 {
                     // do sName uklada menu name
                     sName += m.ToString();
@@ -95,7 +95,7 @@ namespace CyneMex
         string GetMenuItemsFC(string stMenuF)
         {
             string stAllID = stRes; // all string from *.rc file
-            string stName = "";
+            string stRestOfRow = "";
             string stMenuRows = "";// all rows with IDM...
             int nStrLenght = stMenuF.Length;
             int nDialog = stAllID.IndexOf(stMenuF);
@@ -103,17 +103,17 @@ namespace CyneMex
 
             if(nStrLenght > 0 && nDialog != -1 && nDEnd != -1)
             {
-                stName = stAllID.Substring(nDialog + nStrLenght, nDEnd - (nDialog + nStrLenght));
+                stRestOfRow = stAllID.Substring(nDialog + nStrLenght, nDEnd - (nDialog + nStrLenght));
                 // The first occurrence of the name may be the dialog's own MENU line or a #define.
                 // The search moves forward until an occurrence is followed by " MENU" on the same
                 // line, and stops at the last occurrence when no such line exists.
-                while(!stName.Contains(" MENU"))
+                while(!stRestOfRow.Contains(" MENU"))
                 {
                     nDialog = stAllID.IndexOf(stMenuF, nDialog + nStrLenght);
                     if(nDialog == -1)
                         break;
                     nDEnd = stAllID.IndexOf("\n", nDialog);
-                    stName = stAllID.Substring(nDialog + nStrLenght,
+                    stRestOfRow = stAllID.Substring(nDialog + nStrLenght,
                                 nDEnd - (nDialog + nStrLenght));
                 }
                 nDialog = stAllID.IndexOf("END", nDEnd);
@@ -123,9 +123,9 @@ namespace CyneMex
                     string regExprN = @"IDM\w+";
                     string sName = "";
                     // vyhleda vsechny slova zacinajci na IDM
-                    MatchCollection matchOfProcedures = Regex.Matches(stMenuRows, regExprN,
+                    MatchCollection matchList = Regex.Matches(stMenuRows, regExprN,
                              RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                    foreach(Match m in matchOfProcedures)
+                    foreach(Match m in matchList)
                     {
                         // ulozi identifikator polozky menu
                         listIDM.Add(m.ToString());
@@ -1073,18 +1073,18 @@ namespace CyneMex
                                      // bude hledat co je identifikatorem = "id prvni pismeno male a zacina identifikator velkym na  zaver _
                     string regExprN = @"ID\w+";
                     // vyhleda vsechny slova zacinajci na ID = identifikator
-                    MatchCollection matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                    MatchCollection matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                     // After the first row, lines without an ID word are skipped. The first row
                     // must always be processed, even when it has no match, because it defines the
                     // main window.
-                    if(matchOfProcedures.Count == 0 && bFirstDialog)
+                    if(matchList.Count == 0 && bFirstDialog)
                     {
                         // neni radek s nactenym slovem
                         // pro prvni dialog nema radek s ID 
                     }
                     else
                     {
-                        foreach(Match m in matchOfProcedures)
+                        foreach(Match m in matchList)
                         {
                             // je vhodne by kontrolovat vhodny identifikator
                             stID += m.ToString();
@@ -1265,14 +1265,14 @@ namespace CyneMex
                             // the label runs from the first quote to the last one.
                             regExprN = @"[\""].*[\""]";
                             // vyhleda text v uvozovkach
-                            matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                            if(matchOfProcedures.Count == 0)
+                            matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                            if(matchList.Count == 0)
                             {
                                 strWholeWindow += "\"\"";
                             }
                             else
                             {
-                                foreach(Match m in matchOfProcedures)
+                                foreach(Match m in matchList)
                                 {
                                     // cast textu ulozi do l
                                     if(m.Length > 0)
@@ -1309,8 +1309,8 @@ namespace CyneMex
                         // provede regular expresion
                         regExprN = @"WS_\w+|DTS_\w+|TBS_\w+|BS_\w+|TCS_\w+|TVS_\w+|SS_\w+|CBS_\w+|ES_\w+|LBS_\w+|UDS_\w+|SBS_\w+|LVS_\w+|MCS_\w+";
                         // hleda maska dat do stRow (ktery je pro jeden control)
-                        matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                        foreach(Match m in matchOfProcedures)
+                        matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                        foreach(Match m in matchList)
                         {
                             if( !m.ToString().Contains("SS_CLASS"))
                                 strWholeWindow += m.ToString() + " | "; // delete last ,\n
@@ -1336,17 +1336,17 @@ namespace CyneMex
                         // stRow obsahuje strWholeWindow, co je jen u zvoleneho controlu
                         regExprN = @"ID\w+";
                         // vyhleda vsechny slova zacinajci na ID 
-                        MatchCollection matchOfProcedures1 = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                        MatchCollection matchList1 = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
                         // The dialog without any ID word on its header still needs an hMenu
                         // argument, so NULL is written for it. When it does have one, the menu ID
                         // is passed through LoadMenu.
-                        if(stID.ToLower().Contains(stIDD_dialogu.ToLower()) && matchOfProcedures1.Count == 0)
+                        if(stID.ToLower().Contains(stIDD_dialogu.ToLower()) && matchList1.Count == 0)
                         {
                             strWholeWindow += "NULL,\n";
                         }
                         // stNn pro strom IDD_DIALOG1
                         stNn = "";
-                        foreach(Match m in matchOfProcedures1)
+                        foreach(Match m in matchList1)
                         {
                             if(stID.ToLower().Contains(stIDD_dialogu.ToLower()))
                                 strWholeWindow += "LoadMenu(g_hInstance, MAKEINTRESOURCE(" + m.ToString() + ")),\n"; // Label
@@ -1553,19 +1553,19 @@ namespace CyneMex
             else
                 regExprN = ",[0-9]*,[0-9]*,[0-9]*,[0-9]*"; // 218 ,20 ,210, 30 - pro cislo
                                                            // hleda maska dat do stRow (ktery je pro jeden control)
-            MatchCollection matchOfProcedures = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+            MatchCollection matchList = Regex.Matches(stRow, regExprN, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
             string s1;
             string s2;
             // Only the first match is used, so the later groups of numbers on the row are ignored.
-            foreach(Match m in matchOfProcedures)
+            foreach(Match m in matchList)
             {   // 218 ,20 ,210, 30 - nalezne
                 s1 = "";
                 if(stHwnd.Contains(gdialogu.ToLower()))
                     s1 = "[0-9]*"; // 218 ,20 ,210, 30 - pro cislo
                 else
                     s1 = ",[0-9]*"; // ,20 
-                MatchCollection matchOfProcedures1 = Regex.Matches(m.ToString(), s1, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
-                foreach(Match m1 in matchOfProcedures1)
+                MatchCollection matchList1 = Regex.Matches(m.ToString(), s1, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
+                foreach(Match m1 in matchList1)
                 {   // ,20  - nalezne
                     s2 = m1.ToString();
                     // vynecht prazdnou mezeru ' '
