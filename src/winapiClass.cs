@@ -121,7 +121,6 @@ namespace CyneMex
                 {
                     stMenuRows = stAllID.Substring(nDEnd, nDialog - nDEnd);
                     string regExprN = @"IDM\w+";
-                    string sName = "";
                     // vyhleda vsechny slova zacinajci na IDM
                     MatchCollection matchList = Regex.Matches(stMenuRows, regExprN,
                              RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Compiled);
@@ -295,7 +294,7 @@ namespace CyneMex
         // zacatek kodu
         string ZacatekFC()
         {
-            DateTime actualT; actualT = DateTime.Now;
+            DateTime actualT = DateTime.Now;
             stS = "\n\n" +
                 "/////////////////////////////////////////////////////////////////////////////\n"+
                 "//  source created by \"PrineRia\" on:" + actualT + " \n" +
@@ -520,7 +519,6 @@ namespace CyneMex
         /// </summary>
         string WndProcFC()
         {
-            DateTime actualT; actualT = DateTime.Now;
             stS =
                 "//\n" +
                 "//  FUNCTION: WndProc(HWND, UINT, WPARAM, LPARAM)\n" +
@@ -731,7 +729,6 @@ namespace CyneMex
         }
         string WndclassFC()
         {
-            DateTime actualT; actualT = DateTime.Now;
             // Both icon IDs are needed, because the generated class registration loads IDI_SMALL
             // from the resources.
             if(( !stRes.Contains("IDI_MAIN") ) || ( !stRes.Contains("IDI_SMALL") ))
@@ -784,7 +781,6 @@ namespace CyneMex
         /// </summary>
         string InitInstanceFC()
         {
-            DateTime actualT; actualT = DateTime.Now;
             stS =
                 "//\n" +
                 "//   FUNCTION: InitInstance(HINSTANCE, int)\n" +
@@ -827,7 +823,6 @@ namespace CyneMex
         /// </summary>
         string MainFC()
         {
-            DateTime actualT; actualT = DateTime.Now;
             stS =
                 "int APIENTRY _tWinMain(HINSTANCE hInstance,\n" +
                 "                     HINSTANCE hPrevInstance,\n" +
@@ -1043,10 +1038,8 @@ namespace CyneMex
         /// </summary>
         void VyhledejIDzBlokuDialog(int nNew, int nStart, string stRow, string stAllID)
         {
-            int nn = 0;
             string sName = "";
             string strWholeWindow = "";
-            string strWholeALLWindow = "";
             bool bFirstDialog = false;// zda jde o dialog a pripadna cast pro set au
                                       // find "BEGIN"
             nNew = stAllID.IndexOf("BEGIN");
@@ -1513,13 +1506,11 @@ namespace CyneMex
             List<string> listNoDuplicits = new List<string>();
             listD.Sort();
             string sD = "";
-            int nI = 0;
             foreach(var s in listD)
             {
                 // sD starts empty, so an empty string at the start of the sorted list is dropped.
                 if(sD != s)// prvni by mel byt jiny vsechny dalsi stejne > tisknou
                     listNoDuplicits.Add(s);
-                nI++;
                 sD = s;
             }
             return listNoDuplicits;
@@ -1598,8 +1589,7 @@ namespace CyneMex
             int n = 0;
             foreach(var s in numberList)
             {   // prevod pro pozice x, y 
-                double xx = s;
-                double x = xx;
+                double x = s;
                 // x and width are multiplied by 1.523 and y and height by 1.629, then cut down to
                 // an int; for example 14 * 1.629 = 22.8 gives 22. A fifth number would also use
                 // the y factor.
@@ -1622,7 +1612,6 @@ namespace CyneMex
 		public string winapiSource(string stRich, RichTextBox rich2)
         {
             richWinapi = rich2;
-            winapiClass w = new winapiClass();
             stRes = stRich;
             string stAll = "";// result
             // stRes == stRich_resource nacteni .rc
@@ -1635,7 +1624,7 @@ namespace CyneMex
             // return value is only tested for length later to decide whether a TBBUTTON array is
             // emitted.
             stToolbarGl = ZiskejNazev(" TOOLBAR ");
-            string stStringtable = ZiskejNazev("STRINGTABLE");
+            ZiskejNazev("STRINGTABLE");
             // The returned name goes straight into MAKEINTRESOURCE in the generated
             // LoadAccelerators call, and an empty result means that call is left out.
             szACCELERATORS = ZiskejNazev("ACCELERATORS");
